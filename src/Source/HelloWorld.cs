@@ -1,0 +1,498 @@
+using System.Collections.Generic;
+using GTA;
+using GTA.Math;
+using GTA.Native;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace GTA6Heist
+{
+    public partial class GTA6Heist : Script
+    {
+        private void selectingthingstuff()
+        {
+            if (hackone == 0)
+            {
+                cayos1 = "fingerprint_hacking_minigame_fingerprints_01_slice_01";
+            }
+            if (hackone == 1)
+            {
+                cayos1 = "fingerprint_hacking_minigame_fingerprints_01_slice_02";
+            }
+            if (hackone == 2)
+            {
+                cayos1 = "fingerprint_hacking_minigame_fingerprints_01_slice_03";
+            }
+            if (hackone == 3)
+            {
+                cayos1 = "fingerprint_hacking_minigame_fingerprints_01_slice_04";
+            }
+            if (hackone == 4)
+            {
+                cayos1 = "fingerprint_hacking_minigame_fingerprints_01_slice_05";
+            }
+            if (hackone == 5)
+            {
+                cayos1 = "fingerprint_hacking_minigame_fingerprints_01_slice_06";
+            }
+            if (hackone == 6)
+            {
+                cayos1 = "fingerprint_hacking_minigame_fingerprints_01_slice_07";
+            }
+            if (hackone == 7)
+            {
+                cayos1 = "fingerprint_hacking_minigame_fingerprints_01_slice_08";
+            }
+            if (hacktwo == 0)
+            {
+                cayos2 = "fingerprint_hacking_minigame_fingerprints_01_slice_01";
+            }
+            if (hacktwo == 1)
+            {
+                cayos2 = "fingerprint_hacking_minigame_fingerprints_01_slice_02";
+            }
+            if (hacktwo == 2)
+            {
+                cayos2 = "fingerprint_hacking_minigame_fingerprints_01_slice_03";
+            }
+            if (hacktwo == 3)
+            {
+                cayos2 = "fingerprint_hacking_minigame_fingerprints_01_slice_04";
+            }
+            if (hacktwo == 4)
+            {
+                cayos2 = "fingerprint_hacking_minigame_fingerprints_01_slice_05";
+            }
+            if (hacktwo == 5)
+            {
+                cayos2 = "fingerprint_hacking_minigame_fingerprints_01_slice_06";
+            }
+            if (hacktwo == 6)
+            {
+                cayos2 = "fingerprint_hacking_minigame_fingerprints_01_slice_07";
+            }
+            if (hacktwo == 7)
+            {
+                cayos2 = "fingerprint_hacking_minigame_fingerprints_01_slice_08";
+            }
+            if (hackthree == 0)
+            {
+                cayos3 = "fingerprint_hacking_minigame_fingerprints_01_slice_01";
+            }
+            if (hackthree == 1)
+            {
+                cayos3 = "fingerprint_hacking_minigame_fingerprints_01_slice_02";
+            }
+            if (hackthree == 2)
+            {
+                cayos3 = "fingerprint_hacking_minigame_fingerprints_01_slice_03";
+            }
+            if (hackthree == 3)
+            {
+                cayos3 = "fingerprint_hacking_minigame_fingerprints_01_slice_04";
+            }
+            if (hackthree == 4)
+            {
+                cayos3 = "fingerprint_hacking_minigame_fingerprints_01_slice_05";
+            }
+            if (hackthree == 5)
+            {
+                cayos3 = "fingerprint_hacking_minigame_fingerprints_01_slice_06";
+            }
+            if (hackthree == 6)
+            {
+                cayos3 = "fingerprint_hacking_minigame_fingerprints_01_slice_07";
+            }
+            if (hackthree == 7)
+            {
+                cayos3 = "fingerprint_hacking_minigame_fingerprints_01_slice_08";
+            }
+            if (hackfour == 0)
+            {
+                cayos4 = "fingerprint_hacking_minigame_fingerprints_01_slice_01";
+            }
+            if (hackfour == 1)
+            {
+                cayos4 = "fingerprint_hacking_minigame_fingerprints_01_slice_02";
+            }
+            if (hackfour == 2)
+            {
+                cayos4 = "fingerprint_hacking_minigame_fingerprints_01_slice_03";
+            }
+            if (hackfour == 3)
+            {
+                cayos4 = "fingerprint_hacking_minigame_fingerprints_01_slice_04";
+            }
+            if (hackfour == 4)
+            {
+                cayos4 = "fingerprint_hacking_minigame_fingerprints_01_slice_05";
+            }
+            if (hackfour == 5)
+            {
+                cayos4 = "fingerprint_hacking_minigame_fingerprints_01_slice_06";
+            }
+            if (hackfour == 6)
+            {
+                cayos4 = "fingerprint_hacking_minigame_fingerprints_01_slice_07";
+            }
+            if (hackfour == 7)
+            {
+                cayos4 = "fingerprint_hacking_minigame_fingerprints_01_slice_08";
+            }
+            if (hackfive == 0)
+            {
+                cayos5 = "fingerprint_hacking_minigame_fingerprints_01_slice_01";
+            }
+            if (hackfive == 1)
+            {
+                cayos5 = "fingerprint_hacking_minigame_fingerprints_01_slice_02";
+            }
+            if (hackfive == 2)
+            {
+                cayos5 = "fingerprint_hacking_minigame_fingerprints_01_slice_03";
+            }
+            if (hackfive == 3)
+            {
+                cayos5 = "fingerprint_hacking_minigame_fingerprints_01_slice_04";
+            }
+            if (hackfive == 4)
+            {
+                cayos5 = "fingerprint_hacking_minigame_fingerprints_01_slice_05";
+            }
+            if (hackfive == 5)
+            {
+                cayos5 = "fingerprint_hacking_minigame_fingerprints_01_slice_06";
+            }
+            if (hackfive == 6)
+            {
+                cayos5 = "fingerprint_hacking_minigame_fingerprints_01_slice_07";
+            }
+            if (hackfive == 7)
+            {
+                cayos5 = "fingerprint_hacking_minigame_fingerprints_01_slice_08";
+            }
+            if (hacksix == 0)
+            {
+                cayos6 = "fingerprint_hacking_minigame_fingerprints_01_slice_01";
+            }
+            if (hacksix == 1)
+            {
+                cayos6 = "fingerprint_hacking_minigame_fingerprints_01_slice_02";
+            }
+            if (hacksix == 2)
+            {
+                cayos6 = "fingerprint_hacking_minigame_fingerprints_01_slice_03";
+            }
+            if (hacksix == 3)
+            {
+                cayos6 = "fingerprint_hacking_minigame_fingerprints_01_slice_04";
+            }
+            if (hacksix == 4)
+            {
+                cayos6 = "fingerprint_hacking_minigame_fingerprints_01_slice_05";
+            }
+            if (hacksix == 5)
+            {
+                cayos6 = "fingerprint_hacking_minigame_fingerprints_01_slice_06";
+            }
+            if (hacksix == 6)
+            {
+                cayos6 = "fingerprint_hacking_minigame_fingerprints_01_slice_07";
+            }
+            if (hacksix == 7)
+            {
+                cayos6 = "fingerprint_hacking_minigame_fingerprints_01_slice_08";
+            }
+            if (hackseven == 0)
+            {
+                cayos7 = "fingerprint_hacking_minigame_fingerprints_01_slice_01";
+            }
+            if (hackseven == 1)
+            {
+                cayos7 = "fingerprint_hacking_minigame_fingerprints_01_slice_02";
+            }
+            if (hackseven == 2)
+            {
+                cayos7 = "fingerprint_hacking_minigame_fingerprints_01_slice_03";
+            }
+            if (hackseven == 3)
+            {
+                cayos7 = "fingerprint_hacking_minigame_fingerprints_01_slice_04";
+            }
+            if (hackseven == 4)
+            {
+                cayos7 = "fingerprint_hacking_minigame_fingerprints_01_slice_05";
+            }
+            if (hackseven == 5)
+            {
+                cayos7 = "fingerprint_hacking_minigame_fingerprints_01_slice_06";
+            }
+            if (hackseven == 6)
+            {
+                cayos7 = "fingerprint_hacking_minigame_fingerprints_01_slice_07";
+            }
+            if (hackseven == 7)
+            {
+                cayos7 = "fingerprint_hacking_minigame_fingerprints_01_slice_08";
+            }
+            if (hackeight == 0)
+            {
+                cayos8 = "fingerprint_hacking_minigame_fingerprints_01_slice_01";
+            }
+            if (hackeight == 1)
+            {
+                cayos8 = "fingerprint_hacking_minigame_fingerprints_01_slice_02";
+            }
+            if (hackeight == 2)
+            {
+                cayos8 = "fingerprint_hacking_minigame_fingerprints_01_slice_03";
+            }
+            if (hackeight == 3)
+            {
+                cayos8 = "fingerprint_hacking_minigame_fingerprints_01_slice_04";
+            }
+            if (hackeight == 4)
+            {
+                cayos8 = "fingerprint_hacking_minigame_fingerprints_01_slice_05";
+            }
+            if (hackeight == 5)
+            {
+                cayos8 = "fingerprint_hacking_minigame_fingerprints_01_slice_06";
+            }
+            if (hackeight == 6)
+            {
+                cayos8 = "fingerprint_hacking_minigame_fingerprints_01_slice_07";
+            }
+            if (hackeight == 7)
+            {
+                cayos8 = "fingerprint_hacking_minigame_fingerprints_01_slice_08";
+            }
+        }
+
+        private void defaultshi()
+        {
+            hackeight = 5;
+            hackseven = 7;
+            hacksix = 6;
+            hackfive = 3;
+            hackfour = 2;
+            hackthree = 0;
+            hacktwo = 4;
+            hackone = 1;
+            spriteXselect = 0.326f;
+            spriteYselect = 0.358f;
+            cayos1 = "fingerprint_hacking_minigame_fingerprints_01_slice_02";
+            cayos2 = "fingerprint_hacking_minigame_fingerprints_01_slice_05";
+            cayos3 = "fingerprint_hacking_minigame_fingerprints_01_slice_01";
+            cayos4 = "fingerprint_hacking_minigame_fingerprints_01_slice_03";
+            cayos5 = "fingerprint_hacking_minigame_fingerprints_01_slice_04";
+            cayos6 = "fingerprint_hacking_minigame_fingerprints_01_slice_07";
+            cayos7 = "fingerprint_hacking_minigame_fingerprints_01_slice_08";
+            cayos8 = "fingerprint_hacking_minigame_fingerprints_01_slice_06";
+        }
+
+        private void clear()
+        {
+            foreach (Ped p in pedlist)
+            {
+                if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, p))
+                {
+                    p.Delete();
+                }
+            }
+            foreach (Prop proop in proplist)
+            {
+                if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, proop))
+                {
+                    proop.Delete();
+                }
+            }
+            foreach (Blip b in objblips)
+            {
+                if (Function.Call<bool>(Hash.DOES_BLIP_EXIST, b))
+                {
+                    b.Remove();
+                }
+            }
+            mai2 = 1;
+            tii = -1;
+        }
+
+        private void fade(bool inorout, int time)
+        {
+            var Session = false;
+            if (!Session)
+            {
+                if (inorout == true)
+                {
+                    Game.FadeScreenIn(time);
+                }
+                else
+                {
+                    Game.FadeScreenOut(time);
+                }
+            }
+        }
+
+        private void simpleanimation(Vector3 pos, Vector3 rot, string animindex, string panim, string proanim, string modelname, bool twostage, string proanim2, string panim2)
+        {
+            twostageanim = twostage;
+            sapos = pos;
+            sarot = rot;
+            animindexi = animindex;
+            panimi = panim;
+            proanimi = proanim;
+            if (delsimpphone == true && dualanim == true && !pae)
+            {
+                var Bagel = new Model(modelname);
+                Bagel.Request(10000);
+                if (Bagel.IsValid && Bagel.IsInCdImage)
+                {
+                    while (!Bagel.IsLoaded)
+                        Wait(50);
+                    var prop = World.CreateProp(Bagel, pos, rot, false, false);
+                    prop.FreezePosition = true;
+                    prop.HasCollision = false;
+                    temprop = prop;
+                }
+            }
+            proanimi2 = proanim2;
+            panimi2 = panim2;
+            simpleanim = 0;
+        }
+
+        private void blockflee()
+        {
+            Function.Call(Hash.SET_PED_FLEE_ATTRIBUTES, tped, 0, 0);
+            Function.Call(Hash.SET_PED_COMBAT_ATTRIBUTES, tped, 17, 1);
+            Function.Call(Hash.SET_PED_FLEE_ATTRIBUTES, tped, 0, 0);
+            Function.Call(Hash.SET_PED_COMBAT_ATTRIBUTES, tped, 17, 1);
+            Function.Call((Hash)0x9F8AA94D6D97DBF4, tped, true);
+        }
+
+        private void createtrollylootingscene(Prop loot, Blip blip, string type, int indexnumber)
+        {
+            loottpos = loot.Position;
+            lindexnumber = indexnumber;
+            backingass2 = false;
+            lootcam = true;
+            vaultcontstring = type;
+            vaultt1prop = loot;
+            vaultt1blip = blip;
+            lindexphasenum = indexnumber;
+            trolleylooting1active = true;
+            tl1i = 20;
+        }
+
+        private void clearall()
+        {
+            iint = 0;
+            if (propexist(vdoor))
+            {
+                vdoor.Rotation = new Vector3(0, 0, -90);
+            }
+            heistactive = false;
+            tii = -1;
+            mai = 1;
+            hei = -1;
+            Function.Call(Hash.SET_AUDIO_FLAG, "WantedMusicDisabled", false);
+            wnt = -1;
+            initb = false;
+            foreach (Ped p in interiorpeds)
+            {
+                if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, p))
+                {
+                    p.Delete();
+                }
+            }
+            foreach (Ped p in hostagepeds)
+            {
+                if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, p))
+                {
+                    p.Delete();
+                }
+            }
+            foreach (Ped p in pedlist)
+            {
+                if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, p))
+                {
+                    p.Delete();
+                }
+            }
+            foreach (Ped p in allies)
+            {
+                if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, p))
+                {
+                    p.Delete();
+                }
+            }
+            foreach (Blip b in objblips)
+            {
+                if (Function.Call<bool>(Hash.DOES_BLIP_EXIST, b))
+                {
+                    b.Remove();
+                }
+            }
+            foreach (Prop proop in proplist)
+            {
+                if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, proop))
+                {
+                    proop.Delete();
+                }
+            }
+            proplist.Clear();
+            foreach (Prop proop in proplist2)
+            {
+                if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, proop))
+                {
+                    proop.Delete();
+                }
+            }
+            foreach (Vehicle vehl in vehlist)
+            {
+                if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, vehl))
+                {
+                    vehl.Delete();
+                }
+            }
+            foreach (Vehicle vehl in vehlist2)
+            {
+                if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, vehl))
+                {
+                    vehl.Delete();
+                }
+            }
+            depolist.Clear();
+            allies.Clear();
+            proplist2.Clear();
+            Function.Call(Hash.TRIGGER_MUSIC_EVENT, "HEI4_FIN_STOP_MUSIC");
+            wantsave = 0;
+            interiorpeds.Clear();
+            hostagepeds.Clear();
+            pedlist.Clear();
+            objblips.Clear();
+            objblips2.Clear();
+            proplist.Clear();
+            proplist2.Clear();
+            vehlist.Clear();
+            vehlist2.Clear();
+            spawnvehicle2("astrale", new Vector3(-948.0685f, -175.4611f, 41.2914f), new Vector3(0f, 0f, 137.646f), VehicleLockStatus.Unlocked);
+            spawnpedtolist("a_m_y_business_01", new Vector3(-946.52f, -175.81f, 41.88f), 225.15f, false, false, WeaponHash.Unarmed, false, true);
+            tped3 = tped;
+            tped.AddBlip();
+            tped.CurrentBlip.Sprite = (BlipSprite)480;
+            tped.CurrentBlip.Color = BlipColor.Blue;
+            tped.Task.UseMobilePhone();
+            haskeys = false;
+            tped.CurrentBlip.Name = "Rockstar Investor (Silent Approach)";
+            depo1done = false;
+            tped.CurrentBlip.IsShortRange = true;
+            if (blipexist(bl2b))
+            {
+                bl2b.Remove();
+            }
+            spawnblip(new Vector3(-1081.7f, -260.7f, 37.8f), "Rockstar Games Office", 809, BlipColor.Yellow, true, false, false, objblips);
+            bl2b = objblip;
+        }
+    }
+}
