@@ -239,7 +239,7 @@ namespace GTA6Heist
             "action_var_02" + "" + "_prop_phone_ing", "anim_heist@hs3f@ig1_hack_keypad@male@" + "" + "", 1.0f, -1.0f, 0, 1148846080);
                     break;
                 case -3:
-                    if (Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, saindex) > 0.99f)
+                    if (Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, playerexittrollycasht2) > 0.99f)
                     {
                         firstanimationforcayodone = true;
                         bdai = 0;
@@ -1369,6 +1369,7 @@ namespace GTA6Heist
                                             GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "HUD_FRONTEND_CUSTOM_SOUNDSET", true);
                                             GTA.Native.Function.Call(GTA.Native.Hash.PLAY_SOUND_FRONTEND, -1, "ROBBERY_MONEY_TOTAL", "HUD_FRONTEND_CUSTOM_SOUNDSET", 1);
                                             millinttake++;
+                                            totaltake += 1000000;
                                             if (tii < 30)
                                             {
                                                 if (takeint < 10)

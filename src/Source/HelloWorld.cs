@@ -384,6 +384,27 @@ namespace GTA6Heist
             tl1i = 20;
         }
 
+        private void createtablelootingscene(Prop loot, Blip blip, string type)
+        {
+            cashprop2 = loot;
+            cashtable1blip2 = blip;
+            textlooting = type;
+            if (type == "Gold")
+            {
+                cashorgoldanimtable21 = "anim@scripted@heist@ig1_table_grab@gold@male@";
+                cashorgoldanimtable22 = "grab_gold";
+            }
+            else
+            {
+                cashorgoldanimtable21 = "anim@scripted@heist@ig1_table_grab@cash@male@";
+                cashorgoldanimtable22 = "grab_cash";
+            }
+            Function.Call(Hash.REQUEST_ANIM_DICT, cashorgoldanimtable21);
+            backingass2 = false;
+            lootcam = true;
+            cashtablelooting1index2 = 30;
+        }
+
         private void clearall()
         {
             iint = 0;
@@ -493,6 +514,179 @@ namespace GTA6Heist
             }
             spawnblip(new Vector3(-1081.7f, -260.7f, 37.8f), "Rockstar Games Office", 809, BlipColor.Yellow, true, false, false, objblips);
             bl2b = objblip;
+        }
+
+        private void spawnproptolistrdr(string modelname, Vector3 pos, Vector3 rot, bool freeze, bool collision, List<Prop> list)
+        {
+            var model = new Model(modelname);
+            model.Request(10000);
+            if (model.IsValid && model.IsInCdImage)
+            {
+                while (!model.IsLoaded)
+                    Wait(50);
+                var prop = World.CreateProp(model, pos, rot, false, false);
+                prop.FreezePosition = freeze;
+                prop.HasCollision = collision;
+                temproprdr = prop;
+                list.Add(prop);
+            }
+        }
+
+        private void spawnattatchedprop(string modelname, Vector3 offset, Vector3 rot, Prop parent)
+        {
+            var model = new Model(modelname);
+            model.Request(10000);
+            if (model.IsValid && model.IsInCdImage)
+            {
+                while (!model.IsLoaded)
+                    Wait(50);
+                var prop = World.CreateProp(model, parent.Position, parent.Rotation, false, false);
+                Function.Call(Hash.ATTACH_ENTITY_TO_ENTITY, prop, parent, 0, offset.X, offset.Y, offset.Z, rot.X, rot.Y, rot.Z, false, false, true, false, 2, true);
+                proplist.Add(prop);
+            }
+        }
+
+        private void spawnpedtolist(string modelname, Vector3 pos, float heading, bool ally, bool enemy, WeaponHash weapon, bool invincible, bool blockevents)
+        {
+            var model = new Model(modelname);
+            model.Request(10000);
+            if (model.IsValid && model.IsInCdImage)
+            {
+                while (!model.IsLoaded)
+                    Wait(50);
+                var ped = World.CreatePed(model, pos, heading);
+                ped.Weapons.Give(weapon, 999, true, true);
+                if (ally)
+                {
+                    ped.RelationshipGroup = Game.GenerateHash(allyrel);
+                    allies.Add(ped);
+                }
+                if (invincible)
+                {
+                    ped.IsInvincible = true;
+                }
+                if (blockevents)
+                {
+                    Function.Call(Hash.SET_BLOCKING_OF_NON_TEMPORARY_EVENTS, ped, true);
+                }
+                tped = ped;
+                pedlist.Add(ped);
+            }
+        }
+
+        private void spawnvehicle2(string modelname, Vector3 pos, Vector3 rot, VehicleLockStatus lockstatus)
+        {
+            var model = new Model(modelname);
+            model.Request(10000);
+            if (model.IsValid && model.IsInCdImage)
+            {
+                while (!model.IsLoaded)
+                    Wait(50);
+                var veh = World.CreateVehicle(model, pos, rot.Z);
+                veh.Rotation = rot;
+                veh.LockStatus = lockstatus;
+                vehlist2.Add(veh);
+            }
+        }
+
+        private void spawnblip(Vector3 pos, string name, int sprite, BlipColor color, bool shortrange, bool route, bool addtolist, List<Blip> list)
+        {
+            var blip = World.CreateBlip(pos);
+            blip.Sprite = (BlipSprite)sprite;
+            blip.Color = color;
+            blip.Name = name;
+            blip.IsShortRange = shortrange;
+            blip.ShowRoute = route;
+            objblip = blip;
+            if (addtolist)
+            {
+                list.Add(blip);
+            }
+        }
+
+        private void Displayexit(string text)
+        {
+            Function.Call(Hash._SET_TEXT_COMPONENT_FORMAT, "STRING");
+            Function.Call(Hash._ADD_TEXT_COMPONENT_STRING, text);
+            Function.Call(Hash._DISPLAY_HELP_TEXT_FROM_STRING_LABEL, 0, 0, 1, -1);
+        }
+
+        private void eqbag(bool on)
+        {
+            if (on)
+            {
+                Function.Call(Hash.SET_PED_COMPONENT_VARIATION, Game.Player.Character, 5, 45, 0, 0);
+            }
+            else
+            {
+                Function.Call(Hash.SET_PED_COMPONENT_VARIATION, Game.Player.Character, 5, 0, 0, 0);
+            }
+        }
+
+        private void Backroundcayohacking(string dict, string texture)
+        {
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, dict, true);
+            Function.Call(Hash.DRAW_SPRITE, dict, texture, 0.5f, 0.5f, 1.0f, 1.0f, 0.0f, 255, 255, 255, 255);
+        }
+
+        private void cayobar1(string dict, string texture, Color color)
+        {
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, dict, true);
+            Function.Call(Hash.DRAW_SPRITE, dict, texture, spriteXselect, spriteYselect, 0.17f, 0.047f, 0.0f, (int)color.R, (int)color.G, (int)color.B, 255);
+        }
+
+        private void cayobar2(string dict, string texture, Color color)
+        {
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, dict, true);
+            Function.Call(Hash.DRAW_SPRITE, dict, texture, spriteXselect, spriteYselect + 0.047f, 0.17f, 0.047f, 0.0f, (int)color.R, (int)color.G, (int)color.B, 255);
+        }
+
+        private void cayobar3(string dict, string texture, Color color)
+        {
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, dict, true);
+            Function.Call(Hash.DRAW_SPRITE, dict, texture, spriteXselect, spriteYselect + 0.094f, 0.17f, 0.047f, 0.0f, (int)color.R, (int)color.G, (int)color.B, 255);
+        }
+
+        private void cayobar4(string dict, string texture, Color color)
+        {
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, dict, true);
+            Function.Call(Hash.DRAW_SPRITE, dict, texture, spriteXselect, spriteYselect + 0.141f, 0.17f, 0.047f, 0.0f, (int)color.R, (int)color.G, (int)color.B, 255);
+        }
+
+        private void cayobar5(string dict, string texture, Color color)
+        {
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, dict, true);
+            Function.Call(Hash.DRAW_SPRITE, dict, texture, spriteXselect, spriteYselect + 0.188f, 0.17f, 0.047f, 0.0f, (int)color.R, (int)color.G, (int)color.B, 255);
+        }
+
+        private void cayobar6(string dict, string texture, Color color)
+        {
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, dict, true);
+            Function.Call(Hash.DRAW_SPRITE, dict, texture, spriteXselect, spriteYselect + 0.235f, 0.17f, 0.047f, 0.0f, (int)color.R, (int)color.G, (int)color.B, 255);
+        }
+
+        private void cayobar7(string dict, string texture, Color color)
+        {
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, dict, true);
+            Function.Call(Hash.DRAW_SPRITE, dict, texture, spriteXselect, spriteYselect + 0.282f, 0.17f, 0.047f, 0.0f, (int)color.R, (int)color.G, (int)color.B, 255);
+        }
+
+        private void cayobar8(string dict, string texture, Color color)
+        {
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, dict, true);
+            Function.Call(Hash.DRAW_SPRITE, dict, texture, spriteXselect, spriteYselect + 0.329f, 0.17f, 0.047f, 0.0f, (int)color.R, (int)color.G, (int)color.B, 255);
+        }
+
+        private void bigprint(string dict, string texture)
+        {
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, dict, true);
+            Function.Call(Hash.DRAW_SPRITE, dict, texture, 0.674f, 0.522f, 0.2f, 0.376f, 0.0f, 255, 255, 255, 255);
+        }
+
+        private void TakeDrawSprite(float y)
+        {
+            Function.Call(Hash.REQUEST_STREAMED_TEXTURE_DICT, "timerbars", true);
+            Function.Call(Hash.DRAW_SPRITE, "timerbars", "all_black_bg", 0.9f, y, 0.15f, 0.035f, 0.0f, 255, 255, 255, 180);
         }
     }
 }
