@@ -73,8 +73,7 @@ public class JobTests
     public void The_scanner_hack_solved_starts_the_heist()
     {
         var play = new Play();
-        play.Goto(Play.BackScanner);
-        play.Press(GTA.Control.Context);
+        play.ContextAt(Play.BackScanner);
         play.Tick(200);
         Assert.Contains(Screen.Sprites, s => s.StartsWith("fingerprint_hacking_minigame_background"));
         play.Solve(Play.Solution);
@@ -91,16 +90,13 @@ public class JobTests
         play.TakeInvestorId();
         play.StartByMainDoor();
         play.MeetZelnick();
-        play.Goto(Play.MeetingRoomPanel);
-        play.Press(GTA.Control.Context);
+        play.ContextAt(Play.MeetingRoomPanel);
         Host.KillNearest();
         play.Tick(5);
-        play.Goto(-1047.9f, -230.6f, 44.02f);
-        play.Press(GTA.Control.Context);
+        play.ContextAt(-1047.9f, -230.6f, 44.02f);
         play.Tick(30);
         Assert.True(play.Shown("Access card added to inventory."));
-        play.Goto(-1054.286f, -235.7443f, 44.236797f);
-        play.Press(GTA.Control.Context);
+        play.ContextAt(-1054.286f, -235.7443f, 44.236797f);
         play.Tick(400);
         Assert.NotNull(play.Blip("Elevator"));
         Entity door = play.Thing("ch_prop_ch_vault_d_door_01a", new Vector3(-1055.982f, -236.7832f, 43.0712f));
@@ -114,25 +110,20 @@ public class JobTests
     {
         var play = new Play();
         play.StartByMainDoor();
-        play.Goto(Play.MeetingRoomDoor);
-        play.Press(GTA.Control.Context);
+        play.ContextAt(Play.MeetingRoomDoor);
         Assert.Equal(-1047.25f, play.Player.Position.X, 2);
         Entity shutter = play.Thing("ch_prop_ch_casino_shutter01x", new Vector3(-1048.563f, -236.2816f, 46.4211f));
-        play.Goto(Play.MeetingRoomPanel);
-        play.Press(GTA.Control.Context);
+        play.ContextAt(Play.MeetingRoomPanel);
         Assert.True(play.Shown("Security glass enabled."));
         play.Tick(200);
         Assert.True(shutter.Position.Z < 43.1f);
         int prompts = play.Count("to leave the meeting room.");
-        play.Goto(-1047.25f, -237.73f, 44.02f);
-        play.Press(GTA.Control.Context);
+        play.ContextAt(-1047.25f, -237.73f, 44.02f);
         Assert.Equal(prompts, play.Count("to leave the meeting room."));
         Assert.Equal(-1047.25f, play.Player.Position.X, 2);
-        play.Goto(Play.MeetingRoomPanel);
-        play.Press(GTA.Control.Context);
+        play.ContextAt(Play.MeetingRoomPanel);
         Assert.True(play.Shown("Security glass disabled."));
-        play.Goto(-1047.25f, -237.73f, 44.02f);
-        play.Press(GTA.Control.Context);
+        play.ContextAt(-1047.25f, -237.73f, 44.02f);
         Assert.Equal(-1048.16f, play.Player.Position.X, 2);
         play.Tick(200);
         Assert.True(shutter.Position.Z > 46.4f);
@@ -145,8 +136,7 @@ public class JobTests
         play.StartByMainDoor();
         play.Goto(Play.SecondFloor);
         Assert.NotNull(play.Blip("Secure Door"));
-        play.Goto(Play.BombSpot);
-        play.Press(GTA.Control.Context);
+        play.ContextAt(Play.BombSpot);
         play.Tick(300);
         Assert.True(play.Shown("Move away from the bomb to trigger it."));
         play.Press(GTA.Control.Enter);
@@ -177,12 +167,11 @@ public class JobTests
         var play = new Play();
         play.StartByMainDoor();
         int cokeBlips = Host.Blips.Count(b => b.Name == "Coke");
-        play.Goto(-1048.703f, -237.8428f, 37.9268f);
-        play.Press(GTA.Control.Context);
+        play.ContextAt(-1048.703f, -237.8428f, 37.9268f);
         play.Tick(200);
         play.Press(GTA.Control.ScriptRDown);
         play.Tick(600);
-        Assert.True(play.Shown("[text] $9,557"));
+        Assert.True(play.Shown("[text] ~g~$9~g~,557"));
         Vector3 stack = new Vector3(-1048.703f, -238.8428f, 37.9268f);
         Assert.DoesNotContain(Host.Entities, e => e.Model == new Model("h4_prop_h4_coke_stack_01a") && e.Position.DistanceTo(stack) < 1f);
         Assert.Equal(cokeBlips - 1, Host.Blips.Count(b => b.Name == "Coke"));
@@ -200,7 +189,7 @@ public class JobTests
         play.CutGlass();
         Assert.True(play.Shown("[text] HEAT"));
         Assert.NotNull(play.Thing("h4_prop_h4_glass_disp_01b"));
-        Assert.True(play.Shown("[text] $1,000,0"));
+        Assert.True(play.TakeShown("$1,000,0"));
         Assert.True(play.Shown("Escape ~y~Rockstar Games."));
     }
 

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using GTA;
 using GTA.Math;
 using GTA.Native;
@@ -36,6 +37,14 @@ public class Play
         Tick(2);
     }
 
+    public void ContextAt(Vector3 position)
+    {
+        Goto(position);
+        Press(GTA.Control.Context);
+    }
+
+    public void ContextAt(float x, float y, float z) { ContextAt(new Vector3(x, y, z)); }
+
     public void Hold(GTA.Control control, int frames)
     {
         Host.Hold(control, frames);
@@ -43,6 +52,12 @@ public class Play
     }
 
     public bool Shown(string text) { return Screen.Lines.Any(l => l.Contains(text)); }
+    // The TAKE counter showed this amount, its colour codes aside.
+    public bool TakeShown(string amount)
+    {
+        return Screen.Lines.Any(l => l.StartsWith("[text] ") && Regex.Replace(l, "~.~", "") == "[text] " + amount);
+    }
+
     public int Count(string text) { return Screen.Lines.Count(l => l.Contains(text)); }
     public Blip Blip(string name) { return Host.Blips.LastOrDefault(b => b.Name == name); }
     public int Money { get { return Game.Player.Money; } }
@@ -89,24 +104,21 @@ public class Play
     // The heist from the main door (job 4).
     public void StartByMainDoor()
     {
-        Goto(MainDoor);
-        Press(GTA.Control.Context);
+        ContextAt(MainDoor);
         Tick(5);
     }
 
     // Loot the ground floor's coke (job 10), standing a metre from the stack, grabbing at the slow pace.
     public void LootGroundCoke()
     {
-        Goto(-1048.703f, -237.8428f, 37.9268f);
-        Press(GTA.Control.Context);
+        ContextAt(-1048.703f, -237.8428f, 37.9268f);
         Tick(800);
     }
 
     // The disguise (job 6) up to Zelnick's meeting: show the ID, follow him, sit, leave the table.
     public void MeetZelnick()
     {
-        Goto(-1082.84f, -248.39f, 37.76f);
-        Press(GTA.Control.Context);
+        ContextAt(-1082.84f, -248.39f, 37.76f);
         Tick(800);
         Goto(-1053.17f, -238f, 44.02f);
         Tick(300);
@@ -117,8 +129,7 @@ public class Play
     public void BlowSecureDoor()
     {
         Goto(SecondFloor);
-        Goto(BombSpot);
-        Press(GTA.Control.Context);
+        ContextAt(BombSpot);
         Tick(300);
         Goto(SecondFloor);
         Press(GTA.Control.Enter);
@@ -143,8 +154,7 @@ public class Play
     // Cut the glass case in bursts that never overheat, until the copy is taken.
     public void CutGlass()
     {
-        Goto(GlassCase);
-        Press(GTA.Control.Context);
+        ContextAt(GlassCase);
         Tick(300);
         for (int i = 0; i < 5; i++)
         {
@@ -157,8 +167,7 @@ public class Play
     // Back up the elevator and away to a buyer (job 12).
     public void Deliver()
     {
-        Goto(824.77f, -2204.28f, -49.0f);
-        Press(GTA.Control.Context);
+        ContextAt(824.77f, -2204.28f, -49.0f);
         Tick(200);
         Goto(-1000f, -231.05f, 44.02f);
         Goto(-1603.22f, -2442.72f, 5.72f);

@@ -8,8 +8,7 @@ public class RuleTests
     public void A_wrong_fingerprint_row_keeps_the_minigame_open()
     {
         var play = new Play();
-        play.Goto(Play.BackScanner);
-        play.Press(GTA.Control.Context);
+        play.ContextAt(Play.BackScanner);
         play.Tick(200);
         play.Solve("L D L L L D R R D R D R D L D L D R U R");
         play.Tick(200);
@@ -25,10 +24,8 @@ public class RuleTests
     {
         var play = new Play();
         play.StartByMainDoor();
-        play.Goto(Play.MeetingRoomDoor);
-        play.Press(GTA.Control.Context);
-        play.Goto(-1050.662f, -229.4001f, 43.9111f);
-        play.Press(GTA.Control.Context);
+        play.ContextAt(Play.MeetingRoomDoor);
+        play.ContextAt(-1050.662f, -229.4001f, 43.9111f);
         Assert.True(play.Shown("You were detected."));
         Assert.Equal(5, play.Wanted);
     }
@@ -38,14 +35,11 @@ public class RuleTests
     {
         var play = new Play();
         play.StartByMainDoor();
-        play.Goto(Play.MeetingRoomDoor);
-        play.Press(GTA.Control.Context);
-        play.Goto(Play.MeetingRoomPanel);
-        play.Press(GTA.Control.Context);
-        play.Goto(-1050.662f, -229.4001f, 43.9111f);
-        play.Press(GTA.Control.Context);
+        play.ContextAt(Play.MeetingRoomDoor);
+        play.ContextAt(Play.MeetingRoomPanel);
+        play.ContextAt(-1050.662f, -229.4001f, 43.9111f);
         play.Tick(800);
-        Assert.True(play.Shown("[text] $5,257"));
+        Assert.True(play.TakeShown("$5,257"));
         Assert.False(play.Shown("You were detected."));
         Assert.Equal(0, play.Wanted);
     }
@@ -69,15 +63,14 @@ public class RuleTests
         var play = new Play();
         play.StartByMainDoor();
         play.ReachVault();
-        play.Goto(Play.GlassCase);
-        play.Press(GTA.Control.Context);
+        play.ContextAt(Play.GlassCase);
         play.Tick(300);
         play.Hold(GTA.Control.Attack, 700);
         Assert.True(play.Shown("[text] ~r~%100"));
         play.Hold(GTA.Control.Attack, 300);
-        Assert.False(play.Shown("[text] $1,000,0"));
+        Assert.False(play.TakeShown("$1,000,0"));
         Assert.Null(play.Thing("h4_prop_h4_glass_disp_01b"));
         play.CutGlass();
-        Assert.True(play.Shown("[text] $1,000,0"));
+        Assert.True(play.TakeShown("$1,000,0"));
     }
 }

@@ -318,6 +318,7 @@ namespace GTA6Heist
                     totaltake = 0;
                     objblips.Clear();
                     tii = 0;
+                    ccsai = 0;
                     gateshotcount = -1;
                     GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "pickup_object");
                     spawnblip(new Vector3(-1065.45f, -250.22f, 44.02f), "Second Floor", 1, BlipColor.Yellow, false, false, true, objblips);
