@@ -36,6 +36,7 @@ static class Program
             catch (FormatException) { Console.WriteLine("bad input: " + line); }
             catch (ArgumentException) { Console.WriteLine("bad input: " + line); }
             catch (IndexOutOfRangeException) { Console.WriteLine("bad input: " + line); }
+            catch (OverflowException) { Console.WriteLine("bad input: " + line); }
         }
         return 0;
     }

@@ -189,7 +189,7 @@ public class JobTests
         play.CutGlass();
         Assert.True(play.Shown("[text] HEAT"));
         Assert.NotNull(play.Thing("h4_prop_h4_glass_disp_01b"));
-        Assert.True(play.TakeShown("$1,000,0"));
+        Assert.True(play.TakeShown("$1,000,000"));
         Assert.True(play.Shown("Escape ~y~Rockstar Games."));
     }
 
@@ -214,12 +214,15 @@ public class JobTests
     {
         var play = new Play();
         Function.Call(Hash.SET_PED_COMPONENT_VARIATION, play.Player, 3, 7, 0, 0);
+        Function.Call(Hash.SET_PED_PROP_INDEX, play.Player, 1, 5, 0, true);
         play.StartByMainDoor();
         play.BlowSecureDoor();
         play.Rappel();
         Function.Call(Hash.SET_PED_COMPONENT_VARIATION, play.Player, 3, 1, 0, 0);
+        Function.Call(Hash.SET_PED_PROP_INDEX, play.Player, 1, 2, 0, true);
         play.Tick(200);
         Assert.Equal(7, play.Component(3));
+        Assert.Equal(5, Function.Call<int>(Hash.GET_PED_PROP_INDEX, play.Player, 1));
         play.Tick(1400);
         play.CutGlass();
         Assert.Equal(45, play.Component(5));

@@ -115,13 +115,13 @@ public class Play
         Tick(800);
     }
 
-    // The disguise (job 6) up to Zelnick's meeting: show the ID, follow him, sit, leave the table.
+    // The disguise (job 6) up to Zelnick's meeting: show the ID, follow him, sit, leave the table once it offers.
     public void MeetZelnick()
     {
         ContextAt(-1082.84f, -248.39f, 37.76f);
         Tick(800);
         Goto(-1053.17f, -238f, 44.02f);
-        Tick(300);
+        Tick(700);
         Press(GTA.Control.Context);
     }
 

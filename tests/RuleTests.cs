@@ -68,9 +68,9 @@ public class RuleTests
         play.Hold(GTA.Control.Attack, 700);
         Assert.True(play.Shown("[text] ~r~%100"));
         play.Hold(GTA.Control.Attack, 300);
-        Assert.False(play.TakeShown("$1,000,0"));
+        Assert.False(play.TakeShown("$1,000,000"));
         Assert.Null(play.Thing("h4_prop_h4_glass_disp_01b"));
         play.CutGlass();
-        Assert.True(play.TakeShown("$1,000,0"));
+        Assert.True(play.TakeShown("$1,000,000"));
     }
 }

@@ -428,7 +428,7 @@ namespace GTA6Heist
                             }
                         }
                         World.DrawMarker(MarkerType.VerticalCylinder, new Vector3(-1047.25f, -237.73f, 43.02f), new Vector3(0, 0, 0), new Vector3(0, 0, 0), new Vector3(0.5f, 0.5f, 0.5f), Color.FromArgb(30, 144, 255));
-                        if (Game.Player.Character.Position.DistanceTo(new Vector3(-1047.25f, -237.73f, 44.02f)) < 1.8f && pw1 == false)
+                        if (Game.Player.Character.Position.DistanceTo(new Vector3(-1047.25f, -237.73f, 44.02f)) < 1.8f)
                         {
                             if (pw1)
                             {
@@ -452,7 +452,7 @@ namespace GTA6Heist
                             }
                         }
                         World.DrawMarker(MarkerType.VerticalCylinder, new Vector3(-1063.56f, -239.67f, 43.02f), new Vector3(0, 0, 0), new Vector3(0, 0, 0), new Vector3(0.5f, 0.5f, 0.5f), Color.FromArgb(30, 144, 255));
-                        if (Game.Player.Character.Position.DistanceTo(new Vector3(-1063.56f, -239.67f, 44.02f)) < 1.8f && pw2 == false)
+                        if (Game.Player.Character.Position.DistanceTo(new Vector3(-1063.56f, -239.67f, 44.02f)) < 1.8f)
                         {
                             if (pw2)
                             {
@@ -793,7 +793,7 @@ namespace GTA6Heist
                                 UI.ShowSubtitle("Knockout or kill ~r~Strauss Zelnick.");
                                 Displayexit("Press ~INPUT_CONTEXT~ to leave the table.");
                             }
-                            if (Game.IsControlJustPressed(2, GTA.Control.Context))
+                            if (!tbool1 && Game.IsControlJustPressed(2, GTA.Control.Context))
                             {
                                 GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "pickup_object");
                                 lootcam = false;
@@ -1097,8 +1097,8 @@ namespace GTA6Heist
                                 GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST\\HEIST_FLEECA_DRILL", false, -1);
                                 GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST/HEIST_FLEECA_DRILL", 1);
                                 GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@pattern_03@lockbox_01@male@");
-                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "anim_heist @hs3f@ig10_lockbox_drill@pattern_03@lockbox_02@male@");
-                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "anim_heist @hs3f@ig10_lockbox_drill@pattern_03@lockbox_03@male@");
+                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@pattern_03@lockbox_02@male@");
+                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@pattern_03@lockbox_03@male@");
                                 GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "casino_heist_finale_general_01", false, -1);
                                 GTA.Native.Function.Call(GTA.Native.Hash.LOAD_STREAM, "DLC_HEI4_CUT_GLASS_OVERHEAT_00", "dlchei4_generic_01");
                                 GTA.Native.Function.Call(GTA.Native.Hash.LOAD_STREAM, "DRILL_POWER_UP", "" + "casino_heist_finale_general_01");
@@ -1345,6 +1345,7 @@ namespace GTA6Heist
                                         Function.Call(Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_HEIST_FLEECA_SOUNDSET", 1);
                                         allahsidc = Function.Call<int>(Hash.PLAY_SOUND_FROM_ENTITY, 0, "Drill", key1, "DLC_HEIST_FLEECA_SOUNDSET", 1, 0);
                                         allahsidc = Function.Call<int>(Hash.PLAY_SOUND_FROM_ENTITY, 0, "Overheated", bagprop2, "DLC_H4_anims_glass_cutter_Sounds", 1, 0);
+                                        tbool5 = false;
                                     }
                                     TakeDrawSprite(0.92f);
                                     ttx.Draw();
@@ -2113,8 +2114,8 @@ namespace GTA6Heist
                             inc2 = false;
                             inc3 = false;
                             inc4 = false;
-                            lindexphaselist2[lindexnumber] = Function.Call<int>(GTA.Native.Hash.SET_SYNCHRONIZED_SCENE_PHASE, 0.0f);
-                            returnint = Function.Call<int>(GTA.Native.Hash.SET_SYNCHRONIZED_SCENE_PHASE, 0.0f);
+                            lindexphaselist2[lindexnumber] = 0;
+                            returnint = 0;
                             backingasstr1 = false;
                             Game.Player.Character.Task.ClearAll();
                             tl1i = 130;
@@ -3150,7 +3151,7 @@ namespace GTA6Heist
                 case 20:
                     testText.Draw();
                     TakeDrawSprite(0.97f);
-                    cashmenu = new UIText(colorcash + "$" + takeint.ToString() + colorcash + "," + take100int.ToString(), new Point(1167, 687), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
+                    cashmenu = new UIText(colorcash + "$" + takeint.ToString() + colorcash + "," + take100int.ToString("000"), new Point(1167, 687), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
                     cashmenu.Enabled = true;
                     cashmenu.Draw();
                     if (millinttake == 1)
@@ -3160,18 +3161,18 @@ namespace GTA6Heist
                     if (takeint > 999)
                     {
                         millinttake++;
-                        takeint = 13;
+                        takeint -= 1000;
                     }
                     if (take100int > 999)
                     {
-                        take100int = 113;
+                        take100int -= 1000;
                         takeint++;
                     }
                     break;
                 case 30:
                     testText.Draw();
                     TakeDrawSprite(0.97f);
-                    cashmenu = new UIText(colorcash + "$" + millinttake.ToString() + colorcash + "," + colorcash + "00" + takeint.ToString() + colorcash + "," + take100int.ToString(), new Point(1167, 687), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
+                    cashmenu = new UIText(colorcash + "$" + millinttake.ToString() + colorcash + "," + colorcash + "00" + takeint.ToString() + colorcash + "," + take100int.ToString("000"), new Point(1167, 687), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
                     cashmenu.Enabled = true;
                     cashmenu.Draw();
                     if (takeint > 9)
@@ -3181,24 +3182,24 @@ namespace GTA6Heist
                     if (takeint > 999)
                     {
                         millinttake++;
-                        takeint = 13;
+                        takeint -= 1000;
                     }
                     if (take100int > 999)
                     {
-                        take100int = 100;
+                        take100int -= 1000;
                         takeint++;
                     }
                     break;
                 case 40:
                     testText.Draw();
                     TakeDrawSprite(0.97f);
-                    cashmenu = new UIText(colorcash + "$" + millinttake.ToString() + colorcash + "," + colorcash + "0" + takeint.ToString() + colorcash + "," + take100int.ToString(), new Point(1167, 687), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
+                    cashmenu = new UIText(colorcash + "$" + millinttake.ToString() + colorcash + "," + colorcash + "0" + takeint.ToString() + colorcash + "," + take100int.ToString("000"), new Point(1167, 687), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
                     cashmenu.Enabled = true;
                     cashmenu.Draw();
                     if (takeint > 999)
                     {
                         millinttake++;
-                        takeint = 13;
+                        takeint -= 1000;
                     }
                     if (takeint > 99)
                     {
@@ -3206,14 +3207,14 @@ namespace GTA6Heist
                     }
                     if (take100int > 999)
                     {
-                        take100int = 100;
+                        take100int -= 1000;
                         takeint++;
                     }
                     break;
                 case 50:
                     testText.Draw();
                     TakeDrawSprite(0.97f);
-                    cashmenu = new UIText(colorcash + "$" + millinttake.ToString() + colorcash + "," + takeint.ToString() + colorcash + "," + take100int.ToString(), new Point(1167, 687), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
+                    cashmenu = new UIText(colorcash + "$" + millinttake.ToString() + colorcash + "," + takeint.ToString() + colorcash + "," + take100int.ToString("000"), new Point(1167, 687), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
                     cashmenu.Enabled = true;
                     cashmenu.Draw();
                     if (takeint < 99)
@@ -3223,11 +3224,11 @@ namespace GTA6Heist
                     if (takeint > 999)
                     {
                         millinttake++;
-                        takeint = 13;
+                        takeint -= 1000;
                     }
                     if (take100int > 999)
                     {
-                        take100int = 100;
+                        take100int -= 1000;
                         takeint++;
                     }
                     break;

@@ -314,6 +314,9 @@ namespace GTA6Heist
                     b.Remove();
                 }
             }
+            pedlist.Clear();
+            proplist.Clear();
+            objblips.Clear();
             mai2 = 1;
             tii = -1;
         }

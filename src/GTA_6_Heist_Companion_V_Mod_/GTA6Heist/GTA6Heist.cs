@@ -26,8 +26,8 @@ namespace GTA6Heist
                 Function.Call(Hash.SET_PED_COMPONENT_VARIATION, ped, 10, D10, T10, 1);
                 Function.Call(Hash.SET_PED_COMPONENT_VARIATION, ped, 11, D11, T11, 1);
                 Function.Call(Hash.SET_PED_PROP_INDEX, ped, 0, D12, T12, 1);
-                Function.Call(Hash.SET_PED_PROP_INDEX, ped, 2, D13, T13, 1);
-                Function.Call(Hash.SET_PED_PROP_INDEX, ped, 3, D14, T14, 1);
+                Function.Call(Hash.SET_PED_PROP_INDEX, ped, 1, D13, T13, 1);
+                Function.Call(Hash.SET_PED_PROP_INDEX, ped, 2, D14, T14, 1);
 
                 // Companion Outfits if enabled
                 if (ped1enabled)
@@ -96,8 +96,8 @@ namespace GTA6Heist
                 Function.Call(Hash.SET_PED_COMPONENT_VARIATION, ped, 10, D10, T10, 1);
                 Function.Call(Hash.SET_PED_COMPONENT_VARIATION, ped, 11, D11, T11, 1);
                 Function.Call(Hash.SET_PED_PROP_INDEX, ped, 0, D12, T12, 1);
-                Function.Call(Hash.SET_PED_PROP_INDEX, ped, 2, D13, T13, 1);
-                Function.Call(Hash.SET_PED_PROP_INDEX, ped, 3, D14, T14, 1);
+                Function.Call(Hash.SET_PED_PROP_INDEX, ped, 1, D13, T13, 1);
+                Function.Call(Hash.SET_PED_PROP_INDEX, ped, 2, D14, T14, 1);
 
                 // Companion outfits again
                 if (ped1enabled)
