@@ -9,7 +9,7 @@ namespace GTA6Heist
 {
     public partial class GTA6Heist : Script
     {
-        private void selectingthingstuff()
+        private void selectslices()
         {
             if (hackone == 0)
             {
@@ -269,7 +269,7 @@ namespace GTA6Heist
             }
         }
 
-        private void defaultshi()
+        private void defaulthack()
         {
             hackeight = 5;
             hackseven = 7;
@@ -607,7 +607,7 @@ namespace GTA6Heist
             }
         }
 
-        private void Displayexit(string text)
+        private void Displayhelp(string text)
         {
             Function.Call(Hash._SET_TEXT_COMPONENT_FORMAT, "STRING");
             Function.Call(Hash._ADD_TEXT_COMPONENT_STRING, text);

@@ -47,7 +47,7 @@ namespace GTA6Heist
                         {
                             if (Game.Player.Character.Position.DistanceTo(tped3.Position) < 1.8f)
                             {
-                                Displayexit("Press ~INPUT_CONTEXT~ to search the investor for his ID.");
+                                Displayhelp("Press ~INPUT_CONTEXT~ to search the investor for his ID.");
                                 if (Game.IsControlJustPressed(2, GTA.Control.Context))
                                 {
                                     Game.Player.Character.Task.PlayAnimation("pickup_object", "pickup_low", 1f, 10000, 15000, AnimationFlags.UpperBodyOnly | AnimationFlags.AllowRotation, 0.05f);
@@ -174,7 +174,7 @@ namespace GTA6Heist
                     World.DrawMarker(MarkerType.VerticalCylinder, new Vector3(-1081.7f, -260.7f, 36.8f), new Vector3(0, 0, 0), new Vector3(0, 0, 0), new Vector3(0.5f, 0.5f, 0.5f), Color.FromArgb(30, 144, 255));
                     if (Game.Player.Character.Position.DistanceTo(new Vector3(-1081.7f, -260.7f, 37.8f)) < 1.8f)
                     {
-                        Displayexit("Press ~INPUT_CONTEXT~ to start the heist using the main door.");
+                        Displayhelp("Press ~INPUT_CONTEXT~ to start the heist using the main door.");
                         if (Game.IsControlJustPressed(2, GTA.Control.Context))
                         {
                             mai = 9;
@@ -182,7 +182,7 @@ namespace GTA6Heist
                     }
                     if (Game.Player.Character.Position.DistanceTo(permlist[0].Position) < 1.8f)
                     {
-                        Displayexit("Press ~INPUT_CONTEXT~ to start hacking and start the heist.");
+                        Displayhelp("Press ~INPUT_CONTEXT~ to start hacking and start the heist.");
                         if (Game.IsControlJustPressed(2, GTA.Control.Context))
                         {
                             mai = 3;
@@ -191,7 +191,7 @@ namespace GTA6Heist
                     }
                     if (Game.Player.Character.Position.DistanceTo(permlist[1].Position) < 1.8f)
                     {
-                        Displayexit("Press ~INPUT_CONTEXT~ to start hacking and start the heist.");
+                        Displayhelp("Press ~INPUT_CONTEXT~ to start hacking and start the heist.");
                         if (Game.IsControlJustPressed(2, GTA.Control.Context))
                         {
                             mai = 3;
@@ -385,11 +385,11 @@ namespace GTA6Heist
                         {
                             if (pw1)
                             {
-                                Displayexit("Press ~INPUT_CONTEXT~ to disable the security glass.");
+                                Displayhelp("Press ~INPUT_CONTEXT~ to disable the security glass.");
                             }
                             else
                             {
-                                Displayexit("Press ~INPUT_CONTEXT~ to enable the security glass.");
+                                Displayhelp("Press ~INPUT_CONTEXT~ to enable the security glass.");
                             }
                             if (Game.IsControlJustPressed(2, GTA.Control.Context))
                             {
@@ -408,11 +408,11 @@ namespace GTA6Heist
                         {
                             if (pw2)
                             {
-                                Displayexit("Press ~INPUT_CONTEXT~ to disable the security glass.");
+                                Displayhelp("Press ~INPUT_CONTEXT~ to disable the security glass.");
                             }
                             else
                             {
-                                Displayexit("Press ~INPUT_CONTEXT~ to enable the security glass.");
+                                Displayhelp("Press ~INPUT_CONTEXT~ to enable the security glass.");
                             }
                             if (Game.IsControlJustPressed(2, GTA.Control.Context))
                             {
@@ -432,11 +432,11 @@ namespace GTA6Heist
                         {
                             if (pw1)
                             {
-                                Displayexit("Disable the security glass to leave.");
+                                Displayhelp("Disable the security glass to leave.");
                             }
                             else
                             {
-                                Displayexit("Press ~INPUT_CONTEXT~ to leave the meeting room.");
+                                Displayhelp("Press ~INPUT_CONTEXT~ to leave the meeting room.");
                                 if (Game.IsControlJustPressed(2, GTA.Control.Context))
                                 {
                                     inrooms = false;
@@ -456,11 +456,11 @@ namespace GTA6Heist
                         {
                             if (pw2)
                             {
-                                Displayexit("Disable the security glass to leave.");
+                                Displayhelp("Disable the security glass to leave.");
                             }
                             else
                             {
-                                Displayexit("Press ~INPUT_CONTEXT~ to leave the testing room.");
+                                Displayhelp("Press ~INPUT_CONTEXT~ to leave the testing room.");
                                 if (Game.IsControlJustPressed(2, GTA.Control.Context))
                                 {
                                     inrooms = false;
@@ -483,7 +483,7 @@ namespace GTA6Heist
                             World.DrawMarker(MarkerType.VerticalCylinder, new Vector3(-1048.16f, -238.19f, 43.02f), new Vector3(0, 0, 0), new Vector3(0, 0, 0), new Vector3(0.5f, 0.5f, 0.5f), Color.FromArgb(30, 144, 255));
                             if (Game.Player.Character.Position.DistanceTo(new Vector3(-1048.16f, -238.19f, 44.02f)) < 1.8f && pw1 == false)
                             {
-                                Displayexit("Press ~INPUT_CONTEXT~ to enter the meeting room.");
+                                Displayhelp("Press ~INPUT_CONTEXT~ to enter the meeting room.");
                                 if (Game.IsControlJustPressed(2, GTA.Control.Context))
                                 {
                                     inrooms = true;
@@ -500,7 +500,7 @@ namespace GTA6Heist
                             World.DrawMarker(MarkerType.VerticalCylinder, new Vector3(-1063.03f, -240.66f, 43.02f), new Vector3(0, 0, 0), new Vector3(0, 0, 0), new Vector3(0.5f, 0.5f, 0.5f), Color.FromArgb(30, 144, 255));
                             if (Game.Player.Character.Position.DistanceTo(new Vector3(-1063.03f, -240.66f, 44.02f)) < 1.8f && pw2 == false)
                             {
-                                Displayexit("Press ~INPUT_CONTEXT~ to enter the testing room.");
+                                Displayhelp("Press ~INPUT_CONTEXT~ to enter the testing room.");
                                 if (Game.IsControlJustPressed(2, GTA.Control.Context))
                                 {
                                     inrooms = true;
@@ -538,7 +538,7 @@ namespace GTA6Heist
                                 {
                                     if (!alerted)
                                     {
-                                        Displayexit("Press ~INPUT_CONTEXT~ to show the investor's ID. (Select Investor Disguise Approach)");
+                                        Displayhelp("Press ~INPUT_CONTEXT~ to show the investor's ID. (Select Investor Disguise Approach)");
                                         if (Game.IsControlJustPressed(2, GTA.Control.Context))
                                         {
                                             Game.Player.Character.Position = new Vector3(-1082.84f, -248.09f, 36.76f);
@@ -791,7 +791,7 @@ namespace GTA6Heist
                             else
                             {
                                 UI.ShowSubtitle("Knockout or kill ~r~Strauss Zelnick.");
-                                Displayexit("Press ~INPUT_CONTEXT~ to leave the table.");
+                                Displayhelp("Press ~INPUT_CONTEXT~ to leave the table.");
                             }
                             if (!tbool1 && Game.IsControlJustPressed(2, GTA.Control.Context))
                             {
@@ -823,7 +823,7 @@ namespace GTA6Heist
                             UI.ShowSubtitle("Search Strauss Zelnick for the ~g~access card.");
                             if (Game.Player.Character.Position.DistanceTo(new Vector3(tped2.Position.X, tped2.Position.Y, Game.Player.Character.Position.Z)) < 1.8f)
                             {
-                                Displayexit("Press ~INPUT_CONTEXT~ to search Strauss Zelnick.");
+                                Displayhelp("Press ~INPUT_CONTEXT~ to search Strauss Zelnick.");
                                 if (Game.IsControlJustPressed(2, GTA.Control.Context))
                                 {
                                     Game.Player.Character.Task.PlayAnimation("pickup_object", "pickup_low", 1f, 10000, 15000, AnimationFlags.UpperBodyOnly | AnimationFlags.AllowRotation, 0.05f);
@@ -846,7 +846,7 @@ namespace GTA6Heist
                             {
                                 if (Game.Player.Character.Position.DistanceTo(kcpp.Position) < 1.8f)
                                 {
-                                    Displayexit("Press ~INPUT_CONTEXT~ to swipe the security card.");
+                                    Displayhelp("Press ~INPUT_CONTEXT~ to swipe the security card.");
                                     if (Game.IsControlJustPressed(2, GTA.Control.Context))
                                     {
                                         Game.Player.Character.IsInvincible = true;
@@ -893,7 +893,7 @@ namespace GTA6Heist
                             {
                                 if (Game.Player.Character.Position.DistanceTo(new Vector3(-1055.43f, -236.97f, 44.02f)) < 1.7f)
                                 {
-                                    Displayexit("Press ~INPUT_CONTEXT~ to plant the bomb.");
+                                    Displayhelp("Press ~INPUT_CONTEXT~ to plant the bomb.");
                                     if (Game.IsControlJustPressed(2, GTA.Control.Context))
                                     {
                                         gateshotcount3 = 1102;
@@ -935,7 +935,7 @@ namespace GTA6Heist
                             UI.ShowSubtitle("Move away from the bomb to trigger it.");
                             if (Game.Player.Character.Position.DistanceTo(new Vector3(-1055.43f, -236.97f, 44.02f)) > 8)
                             {
-                                Displayexit("Press ~INPUT_ENTER~ to trigger the bomb.");
+                                Displayhelp("Press ~INPUT_ENTER~ to trigger the bomb.");
                                 if (Game.IsControlJustPressed(2, GTA.Control.Enter))
                                 {
                                     spawnblip(new Vector3(-1054.98f, -231.05f, 44.02f), "Elevator", 1, BlipColor.Yellow, false, true, true, objblips);
@@ -993,7 +993,7 @@ namespace GTA6Heist
                             {
                                 if (Game.Player.Character.Position.DistanceTo(new Vector3(-1054.98f, -231.05f, 44.02f)) < 1.8f)
                                 {
-                                    Displayexit("Press ~INPUT_CONTEXT~ to rappel down the elevator shaft.");
+                                    Displayhelp("Press ~INPUT_CONTEXT~ to rappel down the elevator shaft.");
                                     if (Game.IsControlJustPressed(2, GTA.Control.Context))
                                     {
                                         spawnpedtolist("a_m_m_mexcntry_01", new Vector3(-1054.98f, -231.05f, 100f), 0f, false, false, WeaponHash.Unarmed, false, true);
@@ -1130,7 +1130,7 @@ namespace GTA6Heist
                                 case 0:
                                     if (Game.Player.Character.Position.DistanceTo(rootprop.Position) < 1.7f)
                                     {
-                                        Displayexit("Press ~INPUT_CONTEXT~ to cut the glass.");
+                                        Displayhelp("Press ~INPUT_CONTEXT~ to cut the glass.");
                                         if (Game.IsControlJustReleased(2, GTA.Control.Context))
                                         {
                                             D3 = 0;
@@ -1423,7 +1423,7 @@ namespace GTA6Heist
                             }
                             if (Game.Player.Character.Position.DistanceTo(new Vector3(824.77f, -2204.28f, -49.0f)) < 1.8f)
                             {
-                                Displayexit("Press ~INPUT_CONTEXT~ to call the elevator.");
+                                Displayhelp("Press ~INPUT_CONTEXT~ to call the elevator.");
                                 if (Game.IsControlJustPressed(2, GTA.Control.Context))
                                 {
                                     Game.Player.Character.Position = new Vector3(824.896f, -2204.111f, -50.0f);
@@ -2170,7 +2170,7 @@ namespace GTA6Heist
             switch (bdai)
             {
                 case 0:
-                    defaultshi();
+                    defaulthack();
                     bdai = 10;
                     break;
                 case 10:
@@ -2191,7 +2191,7 @@ namespace GTA6Heist
                     break;
                 case 20:
                     firstanimationforcayodone = false;
-                    selectingthingstuff();
+                    selectslices();
                     spriteXselect = 0.326f;
                     spriteYselect = 0.358f;
                     Backroundcayohacking("mpfclone_retro_background", "fingerprint_hacking_minigame_background");
@@ -2228,7 +2228,7 @@ namespace GTA6Heist
                     }
                     break;
                 case 30:
-                    selectingthingstuff();
+                    selectslices();
                     spriteXselect = 0.326f;
                     spriteYselect = 0.358f;
                     Backroundcayohacking("mpfclone_retro_background", "fingerprint_hacking_minigame_background");
@@ -2269,7 +2269,7 @@ namespace GTA6Heist
                     }
                     break;
                 case 40:
-                    selectingthingstuff();
+                    selectslices();
                     spriteXselect = 0.326f;
                     spriteYselect = 0.358f;
                     Backroundcayohacking("mpfclone_retro_background", "fingerprint_hacking_minigame_background");
@@ -2310,7 +2310,7 @@ namespace GTA6Heist
                     }
                     break;
                 case 50:
-                    selectingthingstuff();
+                    selectslices();
                     spriteXselect = 0.326f;
                     spriteYselect = 0.358f;
                     Backroundcayohacking("mpfclone_retro_background", "fingerprint_hacking_minigame_background");
@@ -2351,7 +2351,7 @@ namespace GTA6Heist
                     }
                     break;
                 case 60:
-                    selectingthingstuff();
+                    selectslices();
                     spriteXselect = 0.326f;
                     spriteYselect = 0.358f;
                     Backroundcayohacking("mpfclone_retro_background", "fingerprint_hacking_minigame_background");
@@ -2392,7 +2392,7 @@ namespace GTA6Heist
                     }
                     break;
                 case 70:
-                    selectingthingstuff();
+                    selectslices();
                     spriteXselect = 0.326f;
                     spriteYselect = 0.358f;
                     Backroundcayohacking("mpfclone_retro_background", "fingerprint_hacking_minigame_background");
@@ -2433,7 +2433,7 @@ namespace GTA6Heist
                     }
                     break;
                 case 80:
-                    selectingthingstuff();
+                    selectslices();
                     spriteXselect = 0.326f;
                     spriteYselect = 0.358f;
                     Backroundcayohacking("mpfclone_retro_background", "fingerprint_hacking_minigame_background");
@@ -2474,7 +2474,7 @@ namespace GTA6Heist
                     }
                     break;
                 case 90:
-                    selectingthingstuff();
+                    selectslices();
                     spriteXselect = 0.326f;
                     spriteYselect = 0.358f;
                     Backroundcayohacking("mpfclone_retro_background", "fingerprint_hacking_minigame_background");
@@ -2599,19 +2599,19 @@ namespace GTA6Heist
             {
                 if (textlooting == "Cash")
                 {
-                    Displayexit("Repeatedly tap ~INPUT_SCRIPT_RDOWN~ to quickly grab the ~g~cash.");
+                    Displayhelp("Repeatedly tap ~INPUT_SCRIPT_RDOWN~ to quickly grab the ~g~cash.");
                 }
                 if (textlooting == "Cocaine")
                 {
-                    Displayexit("Repeatedly tap ~INPUT_SCRIPT_RDOWN~ to quickly grab the ~m~coke.");
+                    Displayhelp("Repeatedly tap ~INPUT_SCRIPT_RDOWN~ to quickly grab the ~m~coke.");
                 }
                 if (textlooting == "Weed")
                 {
-                    Displayexit("Repeatedly tap ~INPUT_SCRIPT_RDOWN~ to quickly grab the ~g~weed.");
+                    Displayhelp("Repeatedly tap ~INPUT_SCRIPT_RDOWN~ to quickly grab the ~g~weed.");
                 }
                 if (textlooting == "Gold")
                 {
-                    Displayexit("Repeatedly tap ~INPUT_SCRIPT_RDOWN~ to quickly grab the ~y~gold.");
+                    Displayhelp("Repeatedly tap ~INPUT_SCRIPT_RDOWN~ to quickly grab the ~y~gold.");
                 }
             }
             switch (cashtablelooting1index2)
@@ -3113,19 +3113,19 @@ namespace GTA6Heist
                 case 0:
                     if (vaultcontstring == "Coke")
                     {
-                        Displayexit("Repeatedly tap ~INPUT_SCRIPT_RDOWN~ to quickly grab the ~m~Coke.");
+                        Displayhelp("Repeatedly tap ~INPUT_SCRIPT_RDOWN~ to quickly grab the ~m~Coke.");
                     }
                     if (vaultcontstring == "Cash")
                     {
-                        Displayexit("Repeatedly tap ~INPUT_SCRIPT_RDOWN~ to quickly grab the ~g~Cash.");
+                        Displayhelp("Repeatedly tap ~INPUT_SCRIPT_RDOWN~ to quickly grab the ~g~Cash.");
                     }
                     if (vaultcontstring == "Gold")
                     {
-                        Displayexit("Repeatedly tap ~INPUT_SCRIPT_RDOWN~ to quickly grab the ~y~Gold.");
+                        Displayhelp("Repeatedly tap ~INPUT_SCRIPT_RDOWN~ to quickly grab the ~y~Gold.");
                     }
                     if (vaultcontstring == "Diamonds")
                     {
-                        Displayexit("Repeatedly tap ~INPUT_SCRIPT_RDOWN~ to quickly grab the ~p~Diamonds.");
+                        Displayhelp("Repeatedly tap ~INPUT_SCRIPT_RDOWN~ to quickly grab the ~p~Diamonds.");
                     }
                     break;
             }
@@ -3296,7 +3296,7 @@ namespace GTA6Heist
                     }
                     if (loottype != "")
                     {
-                        Displayexit("Press ~INPUT_CONTEXT~ to start grabbing the " + lootname + ".");
+                        Displayhelp("Press ~INPUT_CONTEXT~ to start grabbing the " + lootname + ".");
                         if (Game.IsControlJustPressed(2, GTA.Control.Context))
                         {
                             if (canalert && !alerted && !glassup)
