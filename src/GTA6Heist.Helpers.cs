@@ -377,7 +377,7 @@ namespace GTA6Heist
         {
             loottpos = loot.Position;
             lindexnumber = indexnumber;
-            backingass2 = false;
+            exittable = false;
             lootcam = true;
             vaultcontstring = type;
             vaultt1prop = loot;
@@ -403,7 +403,7 @@ namespace GTA6Heist
                 cashorgoldanimtable22 = "grab_cash";
             }
             Function.Call(Hash.REQUEST_ANIM_DICT, cashorgoldanimtable21);
-            backingass2 = false;
+            exittable = false;
             lootcam = true;
             cashtablelooting1index2 = 30;
         }

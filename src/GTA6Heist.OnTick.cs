@@ -1222,7 +1222,7 @@ namespace GTA6Heist
                                             {
                                                 Function.Call(Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_HEIST_FLEECA_SOUNDSET", 1);
 
-                                                allahsidc = Function.Call<int>(Hash.PLAY_SOUND_FROM_ENTITY, 0, "Drill", bagprop2, "DLC_HEIST_FLEECA_SOUNDSET", 1, 0);
+                                                soundid = Function.Call<int>(Hash.PLAY_SOUND_FROM_ENTITY, 0, "Drill", bagprop2, "DLC_HEIST_FLEECA_SOUNDSET", 1, 0);
                                                 D8 = Function.Call<int>(GTA.Native.Hash.CREATE_SYNCHRONIZED_SCENE, outpos.X, outpos.Y, outpos.Z, 0.0f, -0.0f, outhed1, 2);
                                                 Function.Call(GTA.Native.Hash.TASK_SYNCHRONIZED_SCENE, Game.Player.Character, D8, "anim@scripted@heist@ig16_glass_cut@male@", "cutting_loop", 1.0f, -1.0f, 3341, 16, 1148846080, 0);
                                                 Function.Call((Hash)0x40FDEDB72F8293B2, Game.Player.Character);
@@ -1258,7 +1258,7 @@ namespace GTA6Heist
                                         if (tbool1)
                                         {
                                             Function.Call(Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_HEIST_FLEECA_SOUNDSET", 1);
-                                            allahsidc = Function.Call<int>(Hash.PLAY_SOUND_FROM_ENTITY, 0, "Drill", key1, "DLC_HEIST_FLEECA_SOUNDSET", 1, 0);
+                                            soundid = Function.Call<int>(Hash.PLAY_SOUND_FROM_ENTITY, 0, "Drill", key1, "DLC_HEIST_FLEECA_SOUNDSET", 1, 0);
                                             tbool1 = false;
                                             if (tbool4)
                                             {
@@ -1320,7 +1320,7 @@ namespace GTA6Heist
                                     if (D4 > 1000)
                                     {
                                         Function.Call(Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_HEIST_FLEECA_SOUNDSET", 1);
-                                        allahsidc = Function.Call<int>(Hash.PLAY_SOUND_FROM_ENTITY, 0, "Drill", key1, "DLC_HEIST_FLEECA_SOUNDSET", 1, 0);
+                                        soundid = Function.Call<int>(Hash.PLAY_SOUND_FROM_ENTITY, 0, "Drill", key1, "DLC_HEIST_FLEECA_SOUNDSET", 1, 0);
                                         spawnproptolistrdr("h4_prop_h4_glass_disp_01b", new Vector3(828.664f, -2191.813f, -48.8591f), new Vector3(0f, 0f, 0f), true, true, proplist);
                                         temproprdr.HasCollision = false;
                                         D10 = 4;
@@ -1343,8 +1343,8 @@ namespace GTA6Heist
                                     if (tbool5)
                                     {
                                         Function.Call(Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_HEIST_FLEECA_SOUNDSET", 1);
-                                        allahsidc = Function.Call<int>(Hash.PLAY_SOUND_FROM_ENTITY, 0, "Drill", key1, "DLC_HEIST_FLEECA_SOUNDSET", 1, 0);
-                                        allahsidc = Function.Call<int>(Hash.PLAY_SOUND_FROM_ENTITY, 0, "Overheated", bagprop2, "DLC_H4_anims_glass_cutter_Sounds", 1, 0);
+                                        soundid = Function.Call<int>(Hash.PLAY_SOUND_FROM_ENTITY, 0, "Drill", key1, "DLC_HEIST_FLEECA_SOUNDSET", 1, 0);
+                                        soundid = Function.Call<int>(Hash.PLAY_SOUND_FROM_ENTITY, 0, "Overheated", bagprop2, "DLC_H4_anims_glass_cutter_Sounds", 1, 0);
                                         tbool5 = false;
                                     }
                                     TakeDrawSprite(0.92f);
@@ -1626,8 +1626,8 @@ namespace GTA6Heist
                 switch (tl1i)
                 {
                     case 20:
-                        pridebool = false;
-                        gashurt = false;
+                        holdingtrolleycash = false;
+                        trolleyexited = false;
                         randomcashammount = Function.Call<int>(GTA.Native.Hash.GET_RANDOM_INT_IN_RANGE, 0, 5);
                         Game.Player.CanControlCharacter = false;
                         Script.Wait(10);
@@ -1662,7 +1662,7 @@ namespace GTA6Heist
                         Function.Call(GTA.Native.Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, bagprop, playerentercashtrollyp2, "bag_intro", "anim@heists@ornate_bank@grab_cash", 1f, -1.0f, 0, 1148846080);
                         Game.Player.CanControlCharacter = true;
                         Script.Wait(10);
-                        alreadydoe = true;
+                        firstgrab = true;
                         tl1i = 40;
                         break;
                     case 40:
@@ -1685,7 +1685,7 @@ namespace GTA6Heist
                     case 60:
                         if (Game.IsControlJustPressed(2, GTA.Control.ScriptRDown))
                         {
-                            if (alreadydoe)
+                            if (firstgrab)
                             {
                                 cashtrollyanimt2active = true;
                                 cashanimttrolly2index = 0;
@@ -1694,7 +1694,7 @@ namespace GTA6Heist
                         }
                         break;
                     case 70:
-                        alreadydoe = false;
+                        firstgrab = false;
                         cockactive = false;
                         playergrabcashREALtrollyt2 = Function.Call<int>(GTA.Native.Hash.CREATE_SYNCHRONIZED_SCENE, loottpos.X, loottpos.Y, loottpos.Z, 0.0f, 0.0f, vaultt1prop.Rotation.Z, 2);
                         Function.Call(GTA.Native.Hash.TASK_SYNCHRONIZED_SCENE, Game.Player.Character, playergrabcashREALtrollyt2, "anim@heists@ornate_bank@grab_cash", "grab", 4f, -15.0f, 3341, 16, 1148846080, 0);
@@ -1706,10 +1706,10 @@ namespace GTA6Heist
                         GTA.Native.Function.Call(GTA.Native.Hash.SET_SYNCHRONIZED_SCENE_RATE, lindexlist[lindexnumber], 0.8f);
 
                         tl1i = 80;
-                        dharman = true;
-                        fucker = true;
-                        bruhallow = true;
-                        afetblaahahaha = true;
+                        trolleylootleft = true;
+                        grabactive = true;
+                        speedupallowed = true;
+                        idlepending = true;
                         oncetroll = true;
                         break;
                     case 80:
@@ -1738,26 +1738,26 @@ namespace GTA6Heist
                             GTA.Native.Function.Call(GTA.Native.Hash.SET_SYNCHRONIZED_SCENE_RATE, lindexlist[lindexnumber], 1.01f);
                             oncetroll = false;
                         }
-                        if (fucker)
+                        if (grabactive)
                         {
                             if (cashspeedfloat > 1f)
                             {
-                                afetblaahahaha = true;
+                                idlepending = true;
                             }
                         }
                         if (cashspeedfloat > 1f)
                         {
-                            afetblaahahaha = true;
+                            idlepending = true;
                         }
                         if (cashspeedfloat == 1f)
                         {
-                            afetblaahahaha = true;
+                            idlepending = true;
                         }
                         if (cashspeedfloat < 1f)
                         {
                             tl1i = 90;
                         }
-                        if (bruhallow)
+                        if (speedupallowed)
                         {
                             if (Game.IsControlJustPressed(2, GTA.Control.ScriptRDown))
                             {
@@ -1771,7 +1771,7 @@ namespace GTA6Heist
                         }
                         if (Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, playergrabcashREALtrollyt2) > 0.99f)
                         {
-                            if (handcashpropasd.Position.DistanceTo(bagprop.Position) < 0.4f)
+                            if (trolleyhandcashprop.Position.DistanceTo(bagprop.Position) < 0.4f)
                             {
                                 if (vaultcontstring == "Cash")
                                 {
@@ -1891,8 +1891,8 @@ namespace GTA6Heist
                                     }
                                 }
 
-                                backingasstr1 = true;
-                                dharman = false;
+                                exittrolley = true;
+                                trolleylootleft = false;
                                 GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "HUD_FRONTEND_CUSTOM_SOUNDSET", true);
                                 GTA.Native.Function.Call(GTA.Native.Hash.PLAY_SOUND_FRONTEND, -1, "ROBBERY_MONEY_TOTAL", "HUD_FRONTEND_CUSTOM_SOUNDSET", 1);
                                 Game.Player.CanControlCharacter = false;
@@ -1900,14 +1900,14 @@ namespace GTA6Heist
 
                             }
                         }
-                        if (backingasstr1)
+                        if (exittrolley)
                         {
                             Game.Player.CanControlCharacter = false;
                             tl1i = 110;
                         }
-                        if (pridebool)
+                        if (holdingtrolleycash)
                         {
-                            if (handcashpropasd.Position.DistanceTo(bagprop.Position) < 0.3f)
+                            if (trolleyhandcashprop.Position.DistanceTo(bagprop.Position) < 0.3f)
                             {
                                 cashspeedfloat -= 0.16f;
                                 GTA.Native.Function.Call(GTA.Native.Hash.SET_SYNCHRONIZED_SCENE_RATE, playergrabcashREALtrollyt2, cashspeedfloat);
@@ -2029,20 +2029,20 @@ namespace GTA6Heist
                                         totaltake += 29257;
                                     }
                                 }
-                                handcashpropasd.IsVisible = false;
+                                trolleyhandcashprop.IsVisible = false;
                                 GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "HUD_FRONTEND_CUSTOM_SOUNDSET", true);
                                 GTA.Native.Function.Call(GTA.Native.Hash.PLAY_SOUND_FRONTEND, -1, "ROBBERY_MONEY_TOTAL", "HUD_FRONTEND_CUSTOM_SOUNDSET", 1);
-                                pridebool = false;
+                                holdingtrolleycash = false;
                             }
                         }
                         if (GTA.Native.Function.Call<bool>((Hash)0xEAF4CD9EA3E7E922, Game.Player.Character, GTA.Native.Function.Call<int>(GTA.Native.Hash.GET_HASH_KEY, "CASH_APPEAR")))
                         {
-                            handcashpropasd.IsVisible = true;
-                            pridebool = true;
+                            trolleyhandcashprop.IsVisible = true;
+                            holdingtrolleycash = true;
                         }
                         break;
                     case 90:
-                        if (!afetblaahahaha)
+                        if (!idlepending)
                         {
                             if (Game.IsControlJustPressed(2, GTA.Control.ScriptRDown))
                             {
@@ -2053,22 +2053,22 @@ namespace GTA6Heist
                                 GTA.Native.Function.Call(GTA.Native.Hash.SET_SYNCHRONIZED_SCENE_RATE, playergrabcashREALtrollyt2, 1f);
                                 GTA.Native.Function.Call(GTA.Native.Hash.SET_SYNCHRONIZED_SCENE_RATE, lindexlist[lindexnumber], 1f);
                                 cashspeedfloat = 1f;
-                                fucker = true;
-                                bruhallow = true;
+                                grabactive = true;
+                                speedupallowed = true;
                                 tl1i = 80;
                             }
                         }
-                        if (afetblaahahaha)
+                        if (idlepending)
                         {
-                            bruhallow = false;
-                            fucker = false;
+                            speedupallowed = false;
+                            grabactive = false;
                             returnint = Function.Call<int>(GTA.Native.Hash.GET_SYNCHRONIZED_SCENE_PHASE, playergrabcashREALtrollyt1);
                             lindexphaselist[lindexnumber] = Function.Call<int>(GTA.Native.Hash.GET_SYNCHRONIZED_SCENE_PHASE, lindexlist[lindexnumber]);
                             playergrabcashtrollyt2 = Function.Call<int>(GTA.Native.Hash.CREATE_SYNCHRONIZED_SCENE, loottpos.X, loottpos.Y, loottpos.Z, 0.0f, 0.0f, vaultt1prop.Rotation.Z, 2);
                             Function.Call(GTA.Native.Hash.TASK_SYNCHRONIZED_SCENE, Game.Player.Character, playergrabcashtrollyt2, "anim@heists@ornate_bank@grab_cash", "grab_idle", 4f, -15.0f, 3341, 16, 1148846080, 0);
                             Function.Call(GTA.Native.Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, bagprop, playergrabcashtrollyt2, "bag_grab_idle", "anim@heists@ornate_bank@grab_cash", 1f, -1.0f, 0, 1148846080);
                             GTA.Native.Function.Call(GTA.Native.Hash.SET_SYNCHRONIZED_SCENE_RATE, lindexlist[lindexnumber], 0.0f);
-                            afetblaahahaha = false;
+                            idlepending = false;
                         }
                         break;
                     case 110:
@@ -2093,8 +2093,8 @@ namespace GTA6Heist
                         vaultt1blip.Remove();
                         key3agg = true;
                         D9--;
-                        speakthatshit = false;
-                        handcashpropasd.Delete();
+                        showgrabhelp = false;
+                        trolleyhandcashprop.Delete();
                         Game.Player.CanControlCharacter = true;
                         lootcam = false;
                         playerexittrollycasht2 = Function.Call<int>(GTA.Native.Hash.CREATE_SYNCHRONIZED_SCENE, loottpos.X, loottpos.Y, loottpos.Z, 0.0f, 0.0f, vaultt1prop.Rotation.Z, 2);
@@ -2108,7 +2108,7 @@ namespace GTA6Heist
                     case 120:
                         if (Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, playerexittrollycasht2) > 0.99f)
                         {
-                            gashurt = true;
+                            trolleyexited = true;
                             da = true;
                             inc = false;
                             inc2 = false;
@@ -2116,7 +2116,7 @@ namespace GTA6Heist
                             inc4 = false;
                             lindexphaselist2[lindexnumber] = 0;
                             returnint = 0;
-                            backingasstr1 = false;
+                            exittrolley = false;
                             Game.Player.Character.Task.ClearAll();
                             tl1i = 130;
                             bagprop.Delete();
@@ -2151,13 +2151,13 @@ namespace GTA6Heist
                             if (mnopows.IsValid && mnopows.IsInCdImage)
                             {
                                 while (!mnopows.IsLoaded) Script.Wait(50);
-                                handcashpropasd = World.CreateProp(mnopows, Game.Player.Character.Position, Game.Player.Character.Rotation, false, false);
-                                handcashpropasd.IsVisible = false;
+                                trolleyhandcashprop = World.CreateProp(mnopows, Game.Player.Character.Position, Game.Player.Character.Rotation, false, false);
+                                trolleyhandcashprop.IsVisible = false;
                             }
                             lindexlist[lindexnumber] = Function.Call<int>(GTA.Native.Hash.CREATE_SYNCHRONIZED_SCENE, loottpos.X, loottpos.Y, loottpos.Z, 0.0f, 0.0f, vaultt1prop.Rotation.Z, 2);
                             Function.Call(GTA.Native.Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, vaultt1prop, lindexlist[lindexnumber], "cart_cash_dissapear", "anim@heists@ornate_bank@grab_cash", 1f, -1.0f, 0, 1148846080);
-                            Function.Call(GTA.Native.Hash.ATTACH_ENTITY_TO_ENTITY, handcashpropasd, Game.Player.Character, Game.Player.Character.GetBoneIndex(Bone.PH_L_Hand), 0.0f, 0.0f, 0.0f, 0.0f, 0.0f, 0.0f, false, false, false, false, 0, true);
-                            Function.Call(GTA.Native.Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, handcashpropasd, lindexlist[lindexnumber], "cash_grab_trolley", "anim@heists@ornate_bank@cash_trolley", 1f, -1.0f, 0, 1148846080);
+                            Function.Call(GTA.Native.Hash.ATTACH_ENTITY_TO_ENTITY, trolleyhandcashprop, Game.Player.Character, Game.Player.Character.GetBoneIndex(Bone.PH_L_Hand), 0.0f, 0.0f, 0.0f, 0.0f, 0.0f, 0.0f, false, false, false, false, 0, true);
+                            Function.Call(GTA.Native.Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, trolleyhandcashprop, lindexlist[lindexnumber], "cash_grab_trolley", "anim@heists@ornate_bank@cash_trolley", 1f, -1.0f, 0, 1148846080);
                             Game.Player.CanControlCharacter = true;
                             Script.Wait(10);
                             cashanimttrolly2index = 10;
@@ -2595,7 +2595,7 @@ namespace GTA6Heist
                     }
                     break;
             }
-            if (speakthatshit)
+            if (showgrabhelp)
             {
                 if (textlooting == "Cash")
                 {
@@ -2617,7 +2617,7 @@ namespace GTA6Heist
             switch (cashtablelooting1index2)
             {
                 case 30:
-                    cashnuts = false;
+                    holdingloot = false;
                     eqbag(false);
                     Model mnop2 = new Model("h4_p_h4_m_bag_var22_arm_s");
                     mnop2.Request(10000);
@@ -2638,7 +2638,7 @@ namespace GTA6Heist
                 case 40:
                     if (Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, playerentercasht1) > 0.99f)
                     {
-                        speakthatshit = true;
+                        showgrabhelp = true;
                         Game.Player.Character.Task.ClearAll();
                         cashtablelooting1index2 = 50;
                         cashanimt1index2 = 0;
@@ -2712,16 +2712,16 @@ namespace GTA6Heist
                             }
                             GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "HUD_FRONTEND_CUSTOM_SOUNDSET", true);
                             GTA.Native.Function.Call(GTA.Native.Hash.PLAY_SOUND_FRONTEND, -1, "ROBBERY_MONEY_TOTAL", "HUD_FRONTEND_CUSTOM_SOUNDSET", 1);
-                            cashnuts = false;
-                            backingass2 = true;
+                            holdingloot = false;
+                            exittable = true;
                             key1agg = true;
                             cashtable1blip2.Remove();
                             Game.Player.CanControlCharacter = false;
                             cashtablelooting1index2 = 90;
-                            cashnuts = false;
+                            holdingloot = false;
                         }
                     }
-                    if(backingass2)
+                    if(exittable)
                     {
                         key1agg = true;
                         cashtable1blip2.Remove();
@@ -2730,9 +2730,9 @@ namespace GTA6Heist
                     }
                     if (handcashprop.Position.DistanceTo(cashprop2.Position) < tablerangefloat2)
                     {
-                        cashnuts = true;
+                        holdingloot = true;
                     }
-                    if (cashnuts == true)
+                    if (holdingloot == true)
                     {
                         if (handcashprop.Position.DistanceTo(bagprop.Position) < bagrangefloat2)
                         {
@@ -2775,9 +2775,9 @@ namespace GTA6Heist
                             }
                             GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "HUD_FRONTEND_CUSTOM_SOUNDSET", true);
                             GTA.Native.Function.Call(GTA.Native.Hash.PLAY_SOUND_FRONTEND, -1, "ROBBERY_MONEY_TOTAL", "HUD_FRONTEND_CUSTOM_SOUNDSET", 1);
-                            cashnuts = false;
+                            holdingloot = false;
                             cashtablelooting1index2 = 60;
-                            cashnuts = false;
+                            holdingloot = false;
                         }
                     }
                     break;
@@ -2840,19 +2840,19 @@ namespace GTA6Heist
                             }
                             GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "HUD_FRONTEND_CUSTOM_SOUNDSET", true);
                             GTA.Native.Function.Call(GTA.Native.Hash.PLAY_SOUND_FRONTEND, -1, "ROBBERY_MONEY_TOTAL", "HUD_FRONTEND_CUSTOM_SOUNDSET", 1);
-                            backingass2 = true;
+                            exittable = true;
                             key1agg = true;
                             cashtable1blip2.Remove();
                             Game.Player.CanControlCharacter = false;
                             cashtablelooting1index2 = 90;
-                            cashnuts = false;
+                            holdingloot = false;
                         }
                     }
                     if (handcashprop.Position.DistanceTo(cashprop2.Position) < tablerangefloat2)
                     {
-                        cashnuts = true;
+                        holdingloot = true;
                     }
-                    if (cashnuts)
+                    if (holdingloot)
                     {
                         if (handcashprop.Position.DistanceTo(bagprop.Position) < bagrangefloat2)
                         {
@@ -2895,12 +2895,12 @@ namespace GTA6Heist
                             }
                             GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "HUD_FRONTEND_CUSTOM_SOUNDSET", true);
                             GTA.Native.Function.Call(GTA.Native.Hash.PLAY_SOUND_FRONTEND, -1, "ROBBERY_MONEY_TOTAL", "HUD_FRONTEND_CUSTOM_SOUNDSET", 1);
-                            cashnuts = false;
+                            holdingloot = false;
                             cashtablelooting1index2 = 60;
-                            cashnuts = false;
+                            holdingloot = false;
                         }
                     }
-                    if (backingass2)
+                    if (exittable)
                     {
                         key1agg = true;
                         cashtable1blip2.Remove();
@@ -2967,20 +2967,20 @@ namespace GTA6Heist
                             }
                             GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "HUD_FRONTEND_CUSTOM_SOUNDSET", true);
                             GTA.Native.Function.Call(GTA.Native.Hash.PLAY_SOUND_FRONTEND, -1, "ROBBERY_MONEY_TOTAL", "HUD_FRONTEND_CUSTOM_SOUNDSET", 1);
-                            cashnuts = false;
-                            backingass2 = true;
+                            holdingloot = false;
+                            exittable = true;
                             key1agg = true;
                             cashtable1blip2.Remove();
                             Game.Player.CanControlCharacter = false;
                             cashtablelooting1index2 = 90;
-                            cashnuts = false;
+                            holdingloot = false;
                         }
                     }
                     if (handcashprop.Position.DistanceTo(cashprop2.Position) < tablerangefloat2)
                     {
-                        cashnuts = true;
+                        holdingloot = true;
                     }
-                    if (cashnuts == true)
+                    if (holdingloot == true)
                     {
                         if (handcashprop.Position.DistanceTo(bagprop.Position) < bagrangefloat2)
                         {
@@ -3023,12 +3023,12 @@ namespace GTA6Heist
                             }
                             GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "HUD_FRONTEND_CUSTOM_SOUNDSET", true);
                             GTA.Native.Function.Call(GTA.Native.Hash.PLAY_SOUND_FRONTEND, -1, "ROBBERY_MONEY_TOTAL", "HUD_FRONTEND_CUSTOM_SOUNDSET", 1);
-                            cashnuts = false;
+                            holdingloot = false;
                             cashtablelooting1index2 = 70;
-                            cashnuts = false;
+                            holdingloot = false;
                         }
                     }
-                    if (backingass2)
+                    if (exittable)
                     {
                         key1agg = true;
                         cashtable1blip2.Remove();
@@ -3038,7 +3038,7 @@ namespace GTA6Heist
                     break;
                 case 90:
                     lootcollected++;
-                    speakthatshit = false;
+                    showgrabhelp = false;
                     Game.Player.CanControlCharacter = true;
                     if (cashprop2 == sideloot)
                     {
@@ -3071,7 +3071,7 @@ namespace GTA6Heist
                         inc3 = false;
                         inc4 = false;
                         Game.Player.Character.IsInvincible = false;
-                        backingass2 = false;
+                        exittable = false;
                         cashprop2.Delete();
                         Game.Player.Character.Task.ClearAll();
                         cashtablelooting1index2 = -1;

@@ -59,8 +59,8 @@ namespace GTA6Heist
         int T14 = -1;
 
         bool frr = true;
-        bool dharman = true;
-        bool fucker = true;
+        bool trolleylootleft = true;
+        bool grabactive = true;
         int hacktwo = 4;
         int hacksix = 6;
         int hackseven = 7;
@@ -73,8 +73,8 @@ namespace GTA6Heist
         float spriteXselect = 0.326f;
         float spriteYselect = 0.358f;
         int taai2 = -1;
-        bool bruhallow = true;
-        bool afetblaahahaha = true;
+        bool speedupallowed = true;
+        bool idlepending = true;
         bool dds = true;
         bool dds2 = true;
         List<int> lindexphaselist = new List<int>();
@@ -104,7 +104,7 @@ namespace GTA6Heist
         int dindexphasenum;
         int outfittimer2;
         int timerindexanim2;
-        int allahsidc;
+        int soundid;
         int adsafsdfs;
         bool gerome;
         Prop drillmodelprop;
@@ -131,7 +131,7 @@ namespace GTA6Heist
         string vaultcontstring3;
         Blip depoblip;
         int outfittimer;
-        Prop handcashpropasd;
+        Prop trolleyhandcashprop;
         int animationindexint;
         int grindsoundint;
         List<GTA.Ped> allies = new List<GTA.Ped>();
@@ -160,7 +160,7 @@ namespace GTA6Heist
         Prop key1;
         Prop key2;
 
-        bool backingasstr1 = false;
+        bool exittrolley = false;
         bool cowering = false;
         bool tellopening = false;
 
@@ -490,12 +490,12 @@ namespace GTA6Heist
         Prop depobocprop222;
         Blip objblip222;
         Prop depobocprop;
-        bool pridebool = false;
+        bool holdingtrolleycash = false;
         bool dissight;
         int helpttext = -1;
         Vehicle tveh3;
-        bool gashurt = false;
-        bool alreadydoe = false;
+        bool trolleyexited = false;
+        bool firstgrab = false;
         int hackeight = 5;
         bool initb = false;
         bool heistactive = false;
@@ -532,7 +532,7 @@ namespace GTA6Heist
         bool depo3done = false;
         bool firstanimationforcayodone = false;
         float tablerangefloat2 = 0.45f;
-        bool cashnuts = false;
+        bool holdingloot = false;
         bool twopr = false;
         float bagrangefloat2 = 0.4f;
         bool usped = false;
@@ -550,7 +550,7 @@ namespace GTA6Heist
         bool inc3 = false;
 
         bool use2 = false;
-        bool speakthatshit = false;
+        bool showgrabhelp = false;
         int simpleanim = -1;
         bool dualanim = true;
         List<int> dindexlist = new List<int>();
@@ -563,7 +563,7 @@ namespace GTA6Heist
         bool discams = true;
         bool ssb = false;
         bool haskeys = false;
-        bool backingass2 = false;
+        bool exittable = false;
         bool isdepolist = false;
         List<Prop> depolist = new List<Prop>();
         List<Prop> lobaylist = new List<Prop>();
