@@ -1134,10 +1134,10 @@ namespace GTA6Heist
                                         if (Game.IsControlJustReleased(2, GTA.Control.Context))
                                         {
                                             D3 = 0;
-                                            timerx = new UIText("%" + D3.ToString(), new Point(1190, 650), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
-                                            timerx.Enabled = true;
-                                            ttx = new UIText("HEAT", new Point(1100, 650), 0.4f, Color.White, GTA.Font.ChaletLondon, true, true, true);
-                                            ttx.Enabled = true;
+                                            heattext = new UIText("%" + D3.ToString(), new Point(1190, 650), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
+                                            heattext.Enabled = true;
+                                            heatlabel = new UIText("HEAT", new Point(1100, 650), 0.4f, Color.White, GTA.Font.ChaletLondon, true, true, true);
+                                            heatlabel.Enabled = true;
                                             outpos = rootprop.Position;
                                             outhed1 = rootprop.Rotation.Z;
                                             rootprop.HasCollision = false;
@@ -1173,8 +1173,8 @@ namespace GTA6Heist
                                     break;
                                 case 2:
                                     TakeDrawSprite(0.92f);
-                                    ttx.Draw();
-                                    timerx.Draw();
+                                    heatlabel.Draw();
+                                    heattext.Draw();
                                     UI.ShowHelpMessage("Use ~INPUT_ATTACK~ to cut through the glass. Be careful or the cutter will overheat.");
                                     if (Game.IsControlPressed(2, GTA.Control.Attack))
                                     {
@@ -1195,11 +1195,11 @@ namespace GTA6Heist
                                             {
                                                 tbool3 = true;
                                                 D3++;
-                                                timerx.Caption = "%" + D3.ToString();
+                                                heattext.Caption = "%" + D3.ToString();
                                                 if (D3 > 100)
                                                 {
                                                     D3 = 100;
-                                                    timerx.Caption = "~r~%" + D3.ToString();
+                                                    heattext.Caption = "~r~%" + D3.ToString();
                                                     tbool4 = false;
                                                     D10 = 3;
                                                     D8 = Function.Call<int>(GTA.Native.Hash.CREATE_SYNCHRONIZED_SCENE, outpos.X, outpos.Y, outpos.Z, 0.0f, -0.0f, outhed1, 2);
@@ -1313,7 +1313,7 @@ namespace GTA6Heist
                                                 {
                                                     D3 = 0;
                                                 }
-                                                timerx.Caption = "%" + D3.ToString();
+                                                heattext.Caption = "%" + D3.ToString();
                                             }
                                         }
                                     }
@@ -1348,8 +1348,8 @@ namespace GTA6Heist
                                         tbool5 = false;
                                     }
                                     TakeDrawSprite(0.92f);
-                                    ttx.Draw();
-                                    timerx.Draw();
+                                    heatlabel.Draw();
+                                    heattext.Draw();
                                     if (Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, D8) > 0.99f)
                                     {
                                         D10 = 2;
@@ -1357,7 +1357,7 @@ namespace GTA6Heist
                                         tbool2 = true;
                                         tbool3 = true;
                                         tbool4 = true;
-                                        timerx.Caption = "%" + D3.ToString();
+                                        heattext.Caption = "%" + D3.ToString();
                                     }
 
                                     break;
@@ -3133,27 +3133,27 @@ namespace GTA6Heist
             {
                 case 0:
                     TakeDrawSprite(0.97f);
-                    testText = new UIText("TAKE", new Point(1100, 689), 0.4f, Color.White, GTA.Font.ChaletLondon, true, true, true);
-                    testText.Enabled = true;
+                    takelabel = new UIText("TAKE", new Point(1100, 689), 0.4f, Color.White, GTA.Font.ChaletLondon, true, true, true);
+                    takelabel.Enabled = true;
                     tii = 10;
                     break;
                 case 10:
-                    testText.Draw();
+                    takelabel.Draw();
                     TakeDrawSprite(0.97f);
-                    cashmenu = new UIText(colorcash + "$" + takeint.ToString(), new Point(1167, 687), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
-                    cashmenu.Enabled = true;
-                    cashmenu.Draw();
+                    taketext = new UIText(colorcash + "$" + takeint.ToString(), new Point(1167, 687), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
+                    taketext.Enabled = true;
+                    taketext.Draw();
                     if (takeint > 0)
                     {
                         tii = 20;
                     }
                     break;
                 case 20:
-                    testText.Draw();
+                    takelabel.Draw();
                     TakeDrawSprite(0.97f);
-                    cashmenu = new UIText(colorcash + "$" + takeint.ToString() + colorcash + "," + take100int.ToString("000"), new Point(1167, 687), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
-                    cashmenu.Enabled = true;
-                    cashmenu.Draw();
+                    taketext = new UIText(colorcash + "$" + takeint.ToString() + colorcash + "," + take100int.ToString("000"), new Point(1167, 687), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
+                    taketext.Enabled = true;
+                    taketext.Draw();
                     if (millinttake == 1)
                     {
                         tii = 30;
@@ -3170,11 +3170,11 @@ namespace GTA6Heist
                     }
                     break;
                 case 30:
-                    testText.Draw();
+                    takelabel.Draw();
                     TakeDrawSprite(0.97f);
-                    cashmenu = new UIText(colorcash + "$" + millinttake.ToString() + colorcash + "," + colorcash + "00" + takeint.ToString() + colorcash + "," + take100int.ToString("000"), new Point(1167, 687), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
-                    cashmenu.Enabled = true;
-                    cashmenu.Draw();
+                    taketext = new UIText(colorcash + "$" + millinttake.ToString() + colorcash + "," + colorcash + "00" + takeint.ToString() + colorcash + "," + take100int.ToString("000"), new Point(1167, 687), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
+                    taketext.Enabled = true;
+                    taketext.Draw();
                     if (takeint > 9)
                     {
                         tii = 40;
@@ -3191,11 +3191,11 @@ namespace GTA6Heist
                     }
                     break;
                 case 40:
-                    testText.Draw();
+                    takelabel.Draw();
                     TakeDrawSprite(0.97f);
-                    cashmenu = new UIText(colorcash + "$" + millinttake.ToString() + colorcash + "," + colorcash + "0" + takeint.ToString() + colorcash + "," + take100int.ToString("000"), new Point(1167, 687), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
-                    cashmenu.Enabled = true;
-                    cashmenu.Draw();
+                    taketext = new UIText(colorcash + "$" + millinttake.ToString() + colorcash + "," + colorcash + "0" + takeint.ToString() + colorcash + "," + take100int.ToString("000"), new Point(1167, 687), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
+                    taketext.Enabled = true;
+                    taketext.Draw();
                     if (takeint > 999)
                     {
                         millinttake++;
@@ -3212,11 +3212,11 @@ namespace GTA6Heist
                     }
                     break;
                 case 50:
-                    testText.Draw();
+                    takelabel.Draw();
                     TakeDrawSprite(0.97f);
-                    cashmenu = new UIText(colorcash + "$" + millinttake.ToString() + colorcash + "," + takeint.ToString() + colorcash + "," + take100int.ToString("000"), new Point(1167, 687), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
-                    cashmenu.Enabled = true;
-                    cashmenu.Draw();
+                    taketext = new UIText(colorcash + "$" + millinttake.ToString() + colorcash + "," + takeint.ToString() + colorcash + "," + take100int.ToString("000"), new Point(1167, 687), 0.5f, Color.White, GTA.Font.ChaletLondon, true, true, true);
+                    taketext.Enabled = true;
+                    taketext.Draw();
                     if (takeint < 99)
                     {
                         tii = 30;

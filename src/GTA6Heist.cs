@@ -365,7 +365,7 @@ namespace GTA6Heist
 
         int take100int;
 
-        UIText testText;
+        UIText takelabel;
 
         bool animover;
 
@@ -404,7 +404,7 @@ namespace GTA6Heist
         int coptimer;
 
         bool case20ofdisplay;
-        UIText cashmenu;
+        UIText taketext;
 
         int removestufftimer;
 
@@ -466,8 +466,8 @@ namespace GTA6Heist
         bool inrooms = false;
         bool ownscard = false;
         int gateshotcount = 0;
-        UIText ttx;
-        UIText timerx;
+        UIText heatlabel;
+        UIText heattext;
         int timer2;
         Ped tped2;
         Ped tped3;
