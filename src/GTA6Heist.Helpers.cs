@@ -502,21 +502,21 @@ namespace GTA6Heist
             vehlist2.Clear();
             spawnvehicle2("astrale", new Vector3(-948.0685f, -175.4611f, 41.2914f), new Vector3(0f, 0f, 137.646f), VehicleLockStatus.Unlocked);
             spawnpedtolist("a_m_y_business_01", new Vector3(-946.52f, -175.81f, 41.88f), 225.15f, false, false, WeaponHash.Unarmed, false, true);
-            tped3 = tped;
+            investor = tped;
             tped.AddBlip();
             tped.CurrentBlip.Sprite = (BlipSprite)480;
             tped.CurrentBlip.Color = BlipColor.Blue;
             tped.Task.UseMobilePhone();
             haskeys = false;
             tped.CurrentBlip.Name = "Rockstar Investor (Silent Approach)";
-            depo1done = false;
+            investoridtaken = false;
             tped.CurrentBlip.IsShortRange = true;
-            if (blipexist(bl2b))
+            if (blipexist(officeblip))
             {
-                bl2b.Remove();
+                officeblip.Remove();
             }
             spawnblip(new Vector3(-1081.7f, -260.7f, 37.8f), "Rockstar Games Office", 809, BlipColor.Yellow, true, false, false, objblips);
-            bl2b = objblip;
+            officeblip = objblip;
         }
 
         private void spawnproptolistrdr(string modelname, Vector3 pos, Vector3 rot, bool freeze, bool collision, List<Prop> list)

@@ -41,11 +41,11 @@ namespace GTA6Heist
             switch (iint)
             {
                 case 0:
-                    if (propexist(tped3))
+                    if (propexist(investor))
                     { 
-                        if (tped3.IsDead)
+                        if (investor.IsDead)
                         {
-                            if (Game.Player.Character.Position.DistanceTo(tped3.Position) < 1.8f)
+                            if (Game.Player.Character.Position.DistanceTo(investor.Position) < 1.8f)
                             {
                                 Displayhelp("Press ~INPUT_CONTEXT~ to search the investor for his ID.");
                                 if (Game.IsControlJustPressed(2, GTA.Control.Context))
@@ -56,13 +56,13 @@ namespace GTA6Heist
                                     haskeys = true;
                                     Script.Wait(1000);
                                     iint = 1;
-                                    tped3.CurrentBlip.Remove();
-                                    depo1done = true;
+                                    investor.CurrentBlip.Remove();
+                                    investoridtaken = true;
                                 }
                             }
                             else
                             {
-                                if (Game.Player.Character.Position.DistanceTo(tped3.Position) < 8f)
+                                if (Game.Player.Character.Position.DistanceTo(investor.Position) < 8f)
                                 {
                                     UI.ShowHelpMessage("Search the ~b~investor~w~ for the ~g~ID ~w~to be able to complete the GTA 6 heist silently.");
                                 }
@@ -70,7 +70,7 @@ namespace GTA6Heist
                         }
                         else
                         {
-                            if (Game.Player.Character.Position.DistanceTo(tped3.Position) < 8f)
+                            if (Game.Player.Character.Position.DistanceTo(investor.Position) < 8f)
                             {
                                 UI.ShowHelpMessage("You're close to the~b~ investor.~w~ Take him out and collect his ~g~ID ~w~to be able to complete the GTA 6 heist silently.");
                             }
@@ -128,12 +128,12 @@ namespace GTA6Heist
                     GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig1_hack_keypad@male@");
                     spawnblip(new Vector3(-1081.7f, -260.7f, 37.8f), "Rockstar Games Office", 809, BlipColor.Yellow, true, false, false, objblips);
                     heistactive = false;
-                    bl2b = objblip;
+                    officeblip = objblip;
                     spawnproptolistrdr("ch_prop_fingerprint_scanner_01c", new Vector3(-1045.997f, -228.88089f, 39.2884f), new Vector3(0f, 0f, 114.8176f), true, false, permlist);
                     spawnproptolistrdr("ch_prop_fingerprint_scanner_01c", new Vector3(-1041.182f, -240.0513f, 38.1642f), new Vector3(0f, 0f, 28.1106f), true, false, permlist);
                     spawnvehicle2("astrale", new Vector3(-948.0685f, -175.4611f, 41.2914f), new Vector3(0f, 0f, 137.646f), VehicleLockStatus.Unlocked);
                     spawnpedtolist("a_m_y_business_01", new Vector3(-946.52f, -175.81f, 41.88f), 225.15f, false, false, WeaponHash.Unarmed, false, true);
-                    tped3 = tped;
+                    investor = tped;
                     tped.AddBlip();
                     tped.CurrentBlip.Sprite = (BlipSprite)480;
                     tped.CurrentBlip.Color = BlipColor.Blue;
@@ -149,10 +149,10 @@ namespace GTA6Heist
                             GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig1_hack_keypad@male@");
                             GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_IPL, "facelobby");
                             GTA.Native.Function.Call(GTA.Native.Hash.REMOVE_IPL, "facelobbyfake");
-                            if (blipexist(bl2b))
+                            if (blipexist(officeblip))
                             {
-                                D11 = bl2b.Alpha;
-                                bl2b.Alpha = 40;
+                                D11 = officeblip.Alpha;
+                                officeblip.Alpha = 40;
                                 mai = 2;
                                 tbool1 = true;
                                 spawnblip(new Vector3(-1081.7f, -260.7f, 37.8f), "Main Enterance", 915, BlipColor.Yellow, false, false, true, objblips);
@@ -200,7 +200,7 @@ namespace GTA6Heist
                     }
                     if (Game.Player.Character.Position.DistanceTo(new Vector3(-1081.7f, -260.7f, 37.8f)) > 130)
                     {
-                        bl2b.Alpha = D11;
+                        officeblip.Alpha = D11;
                         foreach (Blip blip in objblips)
                         {
                             if (blipexist(blip))
@@ -298,8 +298,8 @@ namespace GTA6Heist
                     }
                     break;
                 case 9:
-                    pw2 = false;
-                    pw1 = false;
+                    testingroomglass = false;
+                    meetingroomglass = false;
                     alerted = false;
                     foreach (Blip blip in objblips)
                     {
@@ -322,7 +322,7 @@ namespace GTA6Heist
                     gateshotcount = -1;
                     GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "pickup_object");
                     spawnblip(new Vector3(-1065.45f, -250.22f, 44.02f), "Second Floor", 1, BlipColor.Yellow, false, false, true, objblips);
-                    bl1b = objblip;
+                    secondfloorblip = objblip;
                     spawnproptolistrdr("ch_prop_ch_vault_d_door_01a", new Vector3(-1057.023f, -235.7038f, 43.071198f), new Vector3(0f, 0f, -56.2863f), true, true, proplist);
                     spawnproptolistrdr("reh_prop_reh_door_elev_01a", new Vector3(-1055.163f, -230.6307f, 43.021f), new Vector3(0f, 0f, 27.176f), true, true, proplist);
                     rootprop = temproprdr;
@@ -336,7 +336,7 @@ namespace GTA6Heist
                     spawnproptolistrdr("ch_prop_ch_vault_d_door_01a", new Vector3(-1055.982f, -236.7832f, 43.071198f), new Vector3(0f, 0f, 27.7137f), true, true, proplist);
                     vdoor = temproprdr;
                     spawnproptolistrdr("ch_prop_fingerprint_scanner_01a", new Vector3(-1054.286f, -235.7443f, 44.236797f), new Vector3(0f, 0f, 29.1932f), true, true, proplist);
-                    kcpp = temproprdr;
+                    cardscanner = temproprdr;
                     spawnproptolistrdr("ch_prop_fingerprint_scanner_01b", new Vector3(-1049.141f, -235.0779f, 44.236797f), new Vector3(0f, 0f, 112.7975f), true, true, proplist);
                     spawnproptolistrdr("ch_prop_fingerprint_scanner_01b", new Vector3(-1069.425f, -240.8603f, 44.236797f), new Vector3(0f, 0f, 117.4502f), true, true, proplist);
                     spawnproptolistrdr("ch_prop_fingerprint_damaged_01", new Vector3(-1055.873f, -231.1524f, 44.0761f), new Vector3(0f, 0f, 27.1845f), true, true, proplist);
@@ -383,7 +383,7 @@ namespace GTA6Heist
                     {
                         if (Game.Player.Character.Position.DistanceTo(new Vector3(-1049.141f, -235.0779f, 44.4368f)) < 1.8f)
                         {
-                            if (pw1)
+                            if (meetingroomglass)
                             {
                                 Displayhelp("Press ~INPUT_CONTEXT~ to disable the security glass.");
                             }
@@ -393,7 +393,7 @@ namespace GTA6Heist
                             }
                             if (Game.IsControlJustPressed(2, GTA.Control.Context))
                             {
-                                if (pw1)
+                                if (meetingroomglass)
                                 {
                                     UI.Notify("Security glass disabled.");
                                 }
@@ -401,12 +401,12 @@ namespace GTA6Heist
                                 {
                                     UI.Notify("Security glass enabled.");
                                 }
-                                pw1 = !pw1;
+                                meetingroomglass = !meetingroomglass;
                             }
                         }
                         if (Game.Player.Character.Position.DistanceTo(new Vector3(-1069.425f, -240.8603f, 44.4368f)) < 1.8f)
                         {
-                            if (pw2)
+                            if (testingroomglass)
                             {
                                 Displayhelp("Press ~INPUT_CONTEXT~ to disable the security glass.");
                             }
@@ -416,7 +416,7 @@ namespace GTA6Heist
                             }
                             if (Game.IsControlJustPressed(2, GTA.Control.Context))
                             {
-                                if (pw2)
+                                if (testingroomglass)
                                 {
                                     UI.Notify("Security glass disabled.");
                                 }
@@ -424,13 +424,13 @@ namespace GTA6Heist
                                 {
                                     UI.Notify("Security glass enabled.");
                                 }
-                                pw2 = !pw2;
+                                testingroomglass = !testingroomglass;
                             }
                         }
                         World.DrawMarker(MarkerType.VerticalCylinder, new Vector3(-1047.25f, -237.73f, 43.02f), new Vector3(0, 0, 0), new Vector3(0, 0, 0), new Vector3(0.5f, 0.5f, 0.5f), Color.FromArgb(30, 144, 255));
                         if (Game.Player.Character.Position.DistanceTo(new Vector3(-1047.25f, -237.73f, 44.02f)) < 1.8f)
                         {
-                            if (pw1)
+                            if (meetingroomglass)
                             {
                                 Displayhelp("Disable the security glass to leave.");
                             }
@@ -454,7 +454,7 @@ namespace GTA6Heist
                         World.DrawMarker(MarkerType.VerticalCylinder, new Vector3(-1063.56f, -239.67f, 43.02f), new Vector3(0, 0, 0), new Vector3(0, 0, 0), new Vector3(0.5f, 0.5f, 0.5f), Color.FromArgb(30, 144, 255));
                         if (Game.Player.Character.Position.DistanceTo(new Vector3(-1063.56f, -239.67f, 44.02f)) < 1.8f)
                         {
-                            if (pw2)
+                            if (testingroomglass)
                             {
                                 Displayhelp("Disable the security glass to leave.");
                             }
@@ -481,7 +481,7 @@ namespace GTA6Heist
                         if (gateshotcount3 != 8)
                         {
                             World.DrawMarker(MarkerType.VerticalCylinder, new Vector3(-1048.16f, -238.19f, 43.02f), new Vector3(0, 0, 0), new Vector3(0, 0, 0), new Vector3(0.5f, 0.5f, 0.5f), Color.FromArgb(30, 144, 255));
-                            if (Game.Player.Character.Position.DistanceTo(new Vector3(-1048.16f, -238.19f, 44.02f)) < 1.8f && pw1 == false)
+                            if (Game.Player.Character.Position.DistanceTo(new Vector3(-1048.16f, -238.19f, 44.02f)) < 1.8f && meetingroomglass == false)
                             {
                                 Displayhelp("Press ~INPUT_CONTEXT~ to enter the meeting room.");
                                 if (Game.IsControlJustPressed(2, GTA.Control.Context))
@@ -498,7 +498,7 @@ namespace GTA6Heist
                                 }
                             }
                             World.DrawMarker(MarkerType.VerticalCylinder, new Vector3(-1063.03f, -240.66f, 43.02f), new Vector3(0, 0, 0), new Vector3(0, 0, 0), new Vector3(0.5f, 0.5f, 0.5f), Color.FromArgb(30, 144, 255));
-                            if (Game.Player.Character.Position.DistanceTo(new Vector3(-1063.03f, -240.66f, 44.02f)) < 1.8f && pw2 == false)
+                            if (Game.Player.Character.Position.DistanceTo(new Vector3(-1063.03f, -240.66f, 44.02f)) < 1.8f && testingroomglass == false)
                             {
                                 Displayhelp("Press ~INPUT_CONTEXT~ to enter the testing room.");
                                 if (Game.IsControlJustPressed(2, GTA.Control.Context))
@@ -527,11 +527,11 @@ namespace GTA6Heist
                     switch (gateshotcount3)
                     {
                         case 0:
-                            if (!depo1done || alerted)
+                            if (!investoridtaken || alerted)
                             {
                                 UI.ShowSubtitle("Head to the ~y~second floor.");
                             }
-                            if (depo1done == true && alerted == false)
+                            if (investoridtaken == true && alerted == false)
                             {
                                 UI.ShowSubtitle("Take the ID to the main desk.");
                                 if (Game.Player.Character.Position.DistanceTo(new Vector3(-1082.84f, -248.39f, 37.76f)) < 3f)
@@ -570,7 +570,7 @@ namespace GTA6Heist
                             {
                                 if (Game.Player.Character.Position.Z > 42f)
                                 {
-                                    bl1b.Remove();
+                                    secondfloorblip.Remove();
                                     gateshotcount3 = 11;
                                     UI.ShowHelpMessage("The copy ~g~GTA 6~w~ is being held in the secret basement. Gain access to it from the elevator located behind the ~y~secure door.",9000);
                                     vdoor.AddBlip();
@@ -699,9 +699,9 @@ namespace GTA6Heist
                                     {
                                         tped2.Task.GoTo(new Vector3(-1061.99f, -241.23f, 44.02f), true);
                                         gateshotcount = 4;
-                                        if (blipexist(bl1b))
+                                        if (blipexist(secondfloorblip))
                                         {
-                                            bl1b.Remove();
+                                            secondfloorblip.Remove();
                                         }
                                     }
                                     break;
@@ -807,7 +807,7 @@ namespace GTA6Heist
                             UI.ShowSubtitle("Knockout or kill ~r~Strauss Zelnick.");
                             if (tped2.IsDead)
                             {
-                                if (pw1 == false)
+                                if (meetingroomglass == false)
                                 {
                                     if (alerted == false)
                                     {
@@ -844,7 +844,7 @@ namespace GTA6Heist
                             UI.ShowSubtitle("Open the ~y~secure door.");
                             if (ownscard == true)
                             {
-                                if (Game.Player.Character.Position.DistanceTo(kcpp.Position) < 1.8f)
+                                if (Game.Player.Character.Position.DistanceTo(cardscanner.Position) < 1.8f)
                                 {
                                     Displayhelp("Press ~INPUT_CONTEXT~ to swipe the security card.");
                                     if (Game.IsControlJustPressed(2, GTA.Control.Context))
@@ -854,36 +854,36 @@ namespace GTA6Heist
                                         switch (loli)
                                         {
                                             case 0:
-                                                vmodel = "success_var01";
-                                                vmodel2 = "success_var01_card";
+                                                swipeanim = "success_var01";
+                                                swipecardanim = "success_var01_card";
                                                 break;
                                             case 1:
-                                                vmodel = "success_var02";
-                                                vmodel2 = "success_var02_card";
+                                                swipeanim = "success_var02";
+                                                swipecardanim = "success_var02_card";
                                                 break;
                                             case 2:
-                                                vmodel = "success_var03";
-                                                vmodel2 = "success_var03_card";
+                                                swipeanim = "success_var03";
+                                                swipecardanim = "success_var03_card";
                                                 break;
                                             case 3:
-                                                vmodel = "fail_success_var01";
-                                                vmodel2 = "fail_success_var01_card";
+                                                swipeanim = "fail_success_var01";
+                                                swipecardanim = "fail_success_var01_card";
                                                 break;
                                             case 4:
-                                                vmodel = "fail_success_var02";
-                                                vmodel2 = "fail_success_var02_card";
+                                                swipeanim = "fail_success_var02";
+                                                swipecardanim = "fail_success_var02_card";
                                                 break;
                                             case 5:
-                                                vmodel = "fail_success_var03";
-                                                vmodel2 = "fail_success_var03_card";
+                                                swipeanim = "fail_success_var03";
+                                                swipecardanim = "fail_success_var03_card";
                                                 break;
                                         }
                                         spawnproptolistrdr("ch_prop_swipe_card_01a", Game.Player.Character.Position, new Vector3(0, 0, 0), true, false, proplist);
-                                        D8 = Function.Call<int>(GTA.Native.Hash.CREATE_SYNCHRONIZED_SCENE, kcpp.Position.X, kcpp.Position.Y, kcpp.Position.Z, 0.0f, 0.0f, kcpp.Rotation.Z, 2);
-                                        Function.Call(GTA.Native.Hash.TASK_SYNCHRONIZED_SCENE, Game.Player.Character, D8, "anim_heist@hs3f@ig3_cardswipe@male@", vmodel, 4f, -15f, 3341, 16, 1148846080, 0);
+                                        D8 = Function.Call<int>(GTA.Native.Hash.CREATE_SYNCHRONIZED_SCENE, cardscanner.Position.X, cardscanner.Position.Y, cardscanner.Position.Z, 0.0f, 0.0f, cardscanner.Rotation.Z, 2);
+                                        Function.Call(GTA.Native.Hash.TASK_SYNCHRONIZED_SCENE, Game.Player.Character, D8, "anim_heist@hs3f@ig3_cardswipe@male@", swipeanim, 4f, -15f, 3341, 16, 1148846080, 0);
                                         Function.Call((Hash)0x40FDEDB72F8293B2, Game.Player.Character);
                                         Function.Call(GTA.Native.Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, temproprdr, D8,
-     vmodel2, "anim_heist@hs3f@ig3_cardswipe@male@", 1.0f, -1.0f, 0, 1148846080);
+     swipecardanim, "anim_heist@hs3f@ig3_cardswipe@male@", 1.0f, -1.0f, 0, 1148846080);
                                         lootcam = true;
                                         gateshotcount3 = 12;
                                     }
@@ -1566,7 +1566,7 @@ namespace GTA6Heist
                 }
                 if (propexist(key1))
                 {
-                    if (pw1)
+                    if (meetingroomglass)
                     {
                         if (key1.Position.Z > 43.0212f)
                         {
@@ -1583,7 +1583,7 @@ namespace GTA6Heist
                 }
                 if (propexist(key2))
                 {
-                    if (pw2)
+                    if (testingroomglass)
                     {
                         if (key2.Position.Z > 43.0212f)
                         {
@@ -1598,9 +1598,9 @@ namespace GTA6Heist
                         }
                     }
                 }
-                tablelootprompt(vlp1, vl1b, pw2, true);
-                tablelootprompt(vlp2, vl2b, pw1, true);
-                tablelootprompt(vlp3, vl3b, pw1, true);
+                tablelootprompt(vlp1, vl1b, testingroomglass, true);
+                tablelootprompt(vlp2, vl2b, meetingroomglass, true);
+                tablelootprompt(vlp3, vl3b, meetingroomglass, true);
                 tablelootprompt(sideloot, sideb, false, false);
             }
             if (wnt > 0)

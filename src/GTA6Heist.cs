@@ -203,8 +203,8 @@ namespace GTA6Heist
         SoundPlayer soundPlayer;
 
         Blip objblip;
-        string vmodel2;
-        string vmodel;
+        string swipecardanim;
+        string swipeanim;
         int lindexnumber;
         Ped ofped;
         int heil;
@@ -306,8 +306,8 @@ namespace GTA6Heist
 
         string bmodel;
 
-        Blip bl1b;
-        Blip bl2b;
+        Blip secondfloorblip;
+        Blip officeblip;
 
         int playergrabcashREALtrollyt2;
 
@@ -327,7 +327,7 @@ namespace GTA6Heist
 
         Ped sped;
         Prop handcashprop;
-        Prop kcpp;
+        Prop cardscanner;
         Prop lapt;
         GTA.Math.Vector3 upperpanel;
         int playergrabcasht1;
@@ -461,8 +461,8 @@ namespace GTA6Heist
         bool isspeaking = false;
         bool alerted = false;
 
-        bool pw1 = false;
-        bool pw2 = false;
+        bool meetingroomglass = false;
+        bool testingroomglass = false;
         bool inrooms = false;
         bool ownscard = false;
         int gateshotcount = 0;
@@ -470,7 +470,7 @@ namespace GTA6Heist
         UIText heattext;
         int timer2;
         Ped tped2;
-        Ped tped3;
+        Ped investor;
         int pedtrollyindex1;
         int pedtrollyindex2;
         GTA.Math.Vector3 pedtrollypos;
@@ -525,7 +525,7 @@ namespace GTA6Heist
         string crole = "Crowd Control";
         int evt = -1;
         bool cowone = true;
-        bool depo1done = false;
+        bool investoridtaken = false;
         int iint = 0;
         int ptrolly = -1;
         bool depo2done = false;
