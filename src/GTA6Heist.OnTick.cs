@@ -122,7 +122,7 @@ namespace GTA6Heist
                     ct1.Add(0);
                     ct1.Add(0);
                     ct1.Add(0);
-                    gateshotcount3 = 0;
+                    heiststage = 0;
                     GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "switch@michael@parkbench_smoke_ranger");
                     soundPlayer = new System.Media.SoundPlayer();
                     GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig1_hack_keypad@male@");
@@ -319,7 +319,7 @@ namespace GTA6Heist
                     objblips.Clear();
                     tii = 0;
                     ccsai = 0;
-                    gateshotcount = -1;
+                    zelnickwaypoint = -1;
                     GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "pickup_object");
                     spawnblip(new Vector3(-1065.45f, -250.22f, 44.02f), "Second Floor", 1, BlipColor.Yellow, false, false, true, objblips);
                     secondfloorblip = objblip;
@@ -365,13 +365,13 @@ namespace GTA6Heist
                     vl3b = objblip;
                     inrooms = false;
                     ownscard = false;
-                    gateshotcount3 = 0;
+                    heiststage = 0;
                     heistactive = false;
                     tbool1 = true;
                     tbool2 = false;
                     tbool3 = false;
                     tbool4 = true;
-                    gateshotcount3 = 0;
+                    heiststage = 0;
                     timer = Game.GameTime;
                     mai = 10;
                     Function.Call(Hash.REQUEST_SCRIPT_AUDIO_BANK, "HUD_MINI_GAME_SOUNDSET", 1);
@@ -478,7 +478,7 @@ namespace GTA6Heist
                     }
                     else
                     {
-                        if (gateshotcount3 != 8)
+                        if (heiststage != 8)
                         {
                             World.DrawMarker(MarkerType.VerticalCylinder, new Vector3(-1048.16f, -238.19f, 43.02f), new Vector3(0, 0, 0), new Vector3(0, 0, 0), new Vector3(0.5f, 0.5f, 0.5f), Color.FromArgb(30, 144, 255));
                             if (Game.Player.Character.Position.DistanceTo(new Vector3(-1048.16f, -238.19f, 44.02f)) < 1.8f && meetingroomglass == false)
@@ -524,7 +524,7 @@ namespace GTA6Heist
                             alertnpcs();
                         }
                     }
-                    switch (gateshotcount3)
+                    switch (heiststage)
                     {
                         case 0:
                             if (!investoridtaken || alerted)
@@ -545,7 +545,7 @@ namespace GTA6Heist
                                             Game.Player.Character.Heading = 25.13f;
                                             timer = Game.GameTime;
                                             Game.Player.Character.Task.PlayAnimation("anim_heist@hs3f@ig3_cardswipe_insync@male@", "ped_a_enter", 1f, -1, AnimationFlags.StayInEndFrame);
-                                            gateshotcount3 = 1;
+                                            heiststage = 1;
                                         }
                                     }
                                 }
@@ -571,7 +571,7 @@ namespace GTA6Heist
                                 if (Game.Player.Character.Position.Z > 42f)
                                 {
                                     secondfloorblip.Remove();
-                                    gateshotcount3 = 11;
+                                    heiststage = 11;
                                     UI.ShowHelpMessage("The copy ~g~GTA 6~w~ is being held in the secret basement. Gain access to it from the elevator located behind the ~y~secure door.",9000);
                                     vdoor.AddBlip();
                                     vdoor.CurrentBlip.Color = BlipColor.Yellow;
@@ -584,7 +584,7 @@ namespace GTA6Heist
                             {
                                 Game.Player.Character.Task.PlayAnimation("anim_heist@hs3f@ig3_cardswipe_insync@male@", "ped_a_enter_loop", 1f, -1, AnimationFlags.Loop);
                                 timer = Game.GameTime;
-                                gateshotcount3 = 2;
+                                heiststage = 2;
                             }
                             break;
                         case 2:
@@ -592,7 +592,7 @@ namespace GTA6Heist
                             {
                                 Game.Player.Character.Task.PlayAnimation("anim_heist@hs3f@ig3_cardswipe_insync@male@", "ped_a_pass", 1f, -1, AnimationFlags.None);
                                 timer = Game.GameTime;
-                                gateshotcount3 = 3;
+                                heiststage = 3;
                             }
                             break;
                         case 3:
@@ -604,7 +604,7 @@ namespace GTA6Heist
                             {
                                 fade(false, 1000);
                                 timer = Game.GameTime;
-                                gateshotcount3 = 4;
+                                heiststage = 4;
                             }
                             break;
                         case 4:
@@ -626,13 +626,13 @@ namespace GTA6Heist
                                 GTA.Native.Function.Call(GTA.Native.Hash.SET_PED_HEARING_RANGE, tped, 0.0f);
                                 GTA.Native.Function.Call(GTA.Native.Hash.SET_BLOCKING_OF_NON_TEMPORARY_EVENTS, tped, true);
                                 GTA.Native.Function.Call(GTA.Native.Hash.SET_PED_SEEING_RANGE, tped, 0.0f);
-                                gateshotcount3 = 5;
+                                heiststage = 5;
                                 Script.Wait(1000);
                                 fade(true, 1000);
                                 Game.Player.CanControlCharacter = true;
                                 timer = Game.GameTime;
                                 tbool1 = true;
-                                gateshotcount = 3;
+                                zelnickwaypoint = 3;
                             }
                             break;
                         case 5:
@@ -650,13 +650,13 @@ namespace GTA6Heist
                                     UI.ShowHelpMessage("~B~Strauss Zelnick ~w~is coming to meet the investor. Assume the investor's role and get the ~g~vault pass ~w~off of the~b~ Strauss Zelnick.", 13000);
                                 }
                             }
-                            switch (gateshotcount)
+                            switch (zelnickwaypoint)
                             {
                                 case 3:
                                     if (tped2.Position.DistanceTo(new Vector3(-1079.78f, -262.2f, 37.8f)) < 1.9f)
                                     {
                                         tped2.Task.GoTo(new Vector3(-1084.85f, -254.04f, 37.76f), true);
-                                        gateshotcount = 4;
+                                        zelnickwaypoint = 4;
                                     }
                                     break;
                                 case 4:
@@ -664,7 +664,7 @@ namespace GTA6Heist
                                     {
                                         tped2.Task.TurnTo(Game.Player.Character);
                                         tped2.Task.LookAt(Game.Player.Character);
-                                        gateshotcount3 = 6;
+                                        heiststage = 6;
                                         timer = Game.GameTime;
                                     }
                                     break;
@@ -677,8 +677,8 @@ namespace GTA6Heist
                             Game.DisableControlThisFrame(2, GTA.Control.Attack2);
                             if (Game.GameTime > timer + 3000)
                             {
-                                gateshotcount = 3;
-                                gateshotcount3 = 7;
+                                zelnickwaypoint = 3;
+                                heiststage = 7;
                                 tped2.Task.ClearAll();
                                 tped2.Task.GoTo(new Vector3(-1066.78f, -246.8f, 44.02f));
                                 GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "anim@amb@business@meth@meth_monitoring_cooking@cooking@");
@@ -692,13 +692,13 @@ namespace GTA6Heist
                             Game.DisableControlThisFrame(2, GTA.Control.Sprint);
                             Game.DisableControlThisFrame(2, GTA.Control.Attack2);
                             UI.ShowSubtitle("Follow ~b~Strauss Zelnick.");
-                            switch (gateshotcount)
+                            switch (zelnickwaypoint)
                             {
                                 case 3:
                                     if (tped2.Position.DistanceTo(new Vector3(-1066.78f, -246.8f, 44.02f)) < 2f)
                                     {
                                         tped2.Task.GoTo(new Vector3(-1061.99f, -241.23f, 44.02f), true);
-                                        gateshotcount = 4;
+                                        zelnickwaypoint = 4;
                                         if (blipexist(secondfloorblip))
                                         {
                                             secondfloorblip.Remove();
@@ -709,7 +709,7 @@ namespace GTA6Heist
                                     if (tped2.Position.DistanceTo(new Vector3(-1061.99f, -241.23f, 44.02f)) < 2f)
                                     {
                                         tped2.Task.GoTo(new Vector3(-1053.17f, -237.41f, 44.02f), true);
-                                        gateshotcount = 5;
+                                        zelnickwaypoint = 5;
                                     }
                                     break;
                                 case 5:
@@ -717,7 +717,7 @@ namespace GTA6Heist
                                     {
                                         tped2.Task.ClearAll();
                                         timer = Game.GameTime;
-                                        gateshotcount3 = 8;
+                                        heiststage = 8;
                                         tbool1 = true;
                                     }
                                     break;
@@ -741,7 +741,7 @@ namespace GTA6Heist
                             if (Game.Player.Character.Position.DistanceTo(tped2.Position) < 2f)
                             {
                                 fade(false, 1000);
-                                gateshotcount3 = 9;
+                                heiststage = 9;
                                 timer = Game.GameTime;
                                 inrooms = true;
                             }
@@ -753,7 +753,7 @@ namespace GTA6Heist
                             Game.DisableControlThisFrame(2, GTA.Control.Attack2);
                             if (Game.GameTime > timer + 1001)
                             {
-                                gateshotcount3 = 10;
+                                heiststage = 10;
                                 Game.Player.CanControlCharacter = false;
                                 Game.Player.WantedLevel = 0;
                                 Game.Player.Character.Position = new Vector3(-1042.449f, -238.939f, 44.021f);
@@ -776,7 +776,7 @@ namespace GTA6Heist
                             if (Game.GameTime > timer + 2000)
                             {
                                 UI.ShowHelpMessage("~g~GTA 6 ~w~is located behind the~y~ secure door. ~w~~r~Strauss Zelnick ~w~has the access card. Enable the privacy glass before knocking out or eliminating ~r~Strauss Zelnick~w~ to avoid getting detected.", 13000);
-                                gateshotcount3 = 1011;
+                                heiststage = 1011;
                                 timer = Game.GameTime;
                             }
                             break;
@@ -798,7 +798,7 @@ namespace GTA6Heist
                                 GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "pickup_object");
                                 lootcam = false;
                                 tped2.IsInvincible = false;
-                                gateshotcount3 = 1012;
+                                heiststage = 1012;
                                 timer = Game.GameTime;
                                 Game.Player.Character.Task.PlayAnimation("anim@amb@warehouse@laptop@", "exit", 2000f, -1, AnimationFlags.None);
                             }
@@ -816,7 +816,7 @@ namespace GTA6Heist
                                     }
                                 }
 
-                                gateshotcount3 = 1013;
+                                heiststage = 1013;
                             }
                             break;
                         case 1013:
@@ -828,14 +828,14 @@ namespace GTA6Heist
                                 {
                                     Game.Player.Character.Task.PlayAnimation("pickup_object", "pickup_low", 1f, 10000, 15000, AnimationFlags.UpperBodyOnly | AnimationFlags.AllowRotation, 0.05f);
                                     timer = Game.GameTime;
-                                    gateshotcount3 = 1014;
+                                    heiststage = 1014;
                                 }
                             }
                             break;
                         case 1014:
                             if (Game.GameTime > timer + 200)
                             {
-                                gateshotcount3 = 11;
+                                heiststage = 11;
                                 UI.Notify("Access card added to inventory.");
                                 ownscard = true;
                             }
@@ -885,7 +885,7 @@ namespace GTA6Heist
                                         Function.Call(GTA.Native.Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, temproprdr, D8,
      swipecardanim, "anim_heist@hs3f@ig3_cardswipe@male@", 1.0f, -1.0f, 0, 1148846080);
                                         lootcam = true;
-                                        gateshotcount3 = 12;
+                                        heiststage = 12;
                                     }
                                 }
                             }
@@ -896,7 +896,7 @@ namespace GTA6Heist
                                     Displayhelp("Press ~INPUT_CONTEXT~ to plant the bomb.");
                                     if (Game.IsControlJustPressed(2, GTA.Control.Context))
                                     {
-                                        gateshotcount3 = 1102;
+                                        heiststage = 1102;
                                         Game.Player.Character.IsInvincible = true;
                                         timer = Game.GameTime;
                                         if (alerted == false)
@@ -927,7 +927,7 @@ namespace GTA6Heist
                                 Game.Player.Character.Task.ClearAll();
                                 eqbag(true);
                                 bagprop.Delete();
-                                gateshotcount3 = 1103;
+                                heiststage = 1103;
                                 Game.Player.Character.IsInvincible = false;
                             }
                             break;
@@ -942,7 +942,7 @@ namespace GTA6Heist
                                     bagprop2.Delete();
                                     World.AddExplosion(new Vector3(-1055.459f, -236.4654f, 44.6128f), (ExplosionType)29, 0.2f, 10f);
                                     vdoor.Rotation = new Vector3(0f, 0f, -107f);
-                                    gateshotcount3 = 20;
+                                    heiststage = 20;
                                 }
                             }
                             break;
@@ -953,7 +953,7 @@ namespace GTA6Heist
                                 Game.Player.Character.Task.ClearAll();
                                 Game.Player.Character.IsInvincible = false;
                                 temproprdr.Delete();
-                                gateshotcount3 = 20;
+                                heiststage = 20;
                                 tbool1 = true;
                                 lootcam = false;
                             }
@@ -966,7 +966,7 @@ namespace GTA6Heist
                             }
                             else
                             {
-                                gateshotcount3 = 21;
+                                heiststage = 21;
                             }
                             break;
                         case 21:
@@ -976,7 +976,7 @@ namespace GTA6Heist
                                 GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_IPL, "m23_2_dlc_int_casinobase");
                                 GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_IPL, "hi@m23_2_dlc_int_casinobase");
                                 UI.ShowHelpMessage("A rogue overworked employee has sabotaged the elevator. You will need to use the ~y~elevator shaft ~w~to get to the ~g~GTA 6 ~w~copy.", 13300);
-                                gateshotcount3 = 22;
+                                heiststage = 22;
                                 timer = Game.GameTime;
                             }
                             break;
@@ -1028,7 +1028,7 @@ namespace GTA6Heist
                                         fade(true, 1000);
                                         Game.Player.Character.IsInvincible = false;
                                         Game.Player.CanControlCharacter = true;
-                                        gateshotcount3 = 23;
+                                        heiststage = 23;
                                         timer = Game.GameTime + 500;
                                     }
                                 }
@@ -1053,7 +1053,7 @@ namespace GTA6Heist
                                 GTA.Native.Function.Call(GTA.Native.Hash.REGISTER_ENTITY_FOR_CUTSCENE, tped2, "MP_4", 0, tped2.Model, 64);
                                 Script.Wait(250);
                                 GTA.Native.Function.Call(GTA.Native.Hash.START_CUTSCENE, 0);
-                                gateshotcount3 = 24;
+                                heiststage = 24;
                                 timer = Game.GameTime + 500;
                                 spawnproptolistrdr("ch_prop_ch_lobay_pillar", new Vector3(824.9807f, -2210.419f, -49.9984f), new Vector3(0f, 0f, -180f), true, true, proplist);
                                 spawnproptolistrdr("ch_prop_ch_lobay_pillar", new Vector3(826.7803f, -2210.419f, -49.9984f), new Vector3(0f, 0f, -180f), true, true, proplist);
@@ -1117,7 +1117,7 @@ namespace GTA6Heist
                                 tped.Delete();
                                 tped2.Delete();
                                 copped.Delete();
-                                gateshotcount3 = 25;
+                                heiststage = 25;
                                 D10 = 0;
                                 Game.Player.Character.Position = new Vector3(825.21f, -2205.38f, -50f);
                                 Game.Player.Character.Heading = 274.05f;
@@ -1402,7 +1402,7 @@ namespace GTA6Heist
                                         Game.Player.Character.Task.ClearAll();
                                         bagprop.Delete();
                                         bagprop2.Delete();
-                                        gateshotcount3 = 26;
+                                        heiststage = 26;
                                         D10 = 0;
                                         timer = Game.GameTime;
                                         lootcam = false;
@@ -1430,7 +1430,7 @@ namespace GTA6Heist
                                     Game.Player.Character.Heading = 96.96f;
                                     Game.Player.Character.Task.PlayAnimation("anim@mp_radio@garage@low", "enter", 1f, -1, AnimationFlags.StayInEndFrame);
                                     timer = Game.GameTime;
-                                    gateshotcount3 = 27;
+                                    heiststage = 27;
                                 }
                             }
                             break;
@@ -1443,7 +1443,7 @@ namespace GTA6Heist
                                 Game.Player.Character.Task.ClearAll();
                                 Game.Player.Character.Position = new Vector3(-1054.98f, -231.05f, 44.02f);
                                 Game.Player.Character.Heading = 210.49f;
-                                gateshotcount3 = 28;
+                                heiststage = 28;
                                 Script.Wait(1000);
                                 fade(true, 1000);
                                 mai = 100;

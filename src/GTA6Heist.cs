@@ -345,7 +345,7 @@ namespace GTA6Heist
 
         int gateshotcount2;
 
-        int gateshotcount3;
+        int heiststage;
 
         int playergrabcashtrollyt2;
 
@@ -465,7 +465,7 @@ namespace GTA6Heist
         bool testingroomglass = false;
         bool inrooms = false;
         bool ownscard = false;
-        int gateshotcount = 0;
+        int zelnickwaypoint = 0;
         UIText heatlabel;
         UIText heattext;
         int timer2;
