@@ -323,17 +323,13 @@ namespace GTA6Heist
 
         private void fade(bool inorout, int time)
         {
-            var Session = false;
-            if (!Session)
+            if (inorout == true)
             {
-                if (inorout == true)
-                {
-                    Game.FadeScreenIn(time);
-                }
-                else
-                {
-                    Game.FadeScreenOut(time);
-                }
+                Game.FadeScreenIn(time);
+            }
+            else
+            {
+                Game.FadeScreenOut(time);
             }
         }
 
@@ -347,13 +343,13 @@ namespace GTA6Heist
             proanimi = proanim;
             if (delsimpphone == true && dualanim == true && !pae)
             {
-                var Bagel = new Model(modelname);
-                Bagel.Request(10000);
-                if (Bagel.IsValid && Bagel.IsInCdImage)
+                var model = new Model(modelname);
+                model.Request(10000);
+                if (model.IsValid && model.IsInCdImage)
                 {
-                    while (!Bagel.IsLoaded)
+                    while (!model.IsLoaded)
                         Wait(50);
-                    var prop = World.CreateProp(Bagel, pos, rot, false, false);
+                    var prop = World.CreateProp(model, pos, rot, false, false);
                     prop.FreezePosition = true;
                     prop.HasCollision = false;
                     temprop = prop;

@@ -97,7 +97,7 @@ namespace GTA6Heist
                     dindexlist.Add(0);
                     dindexlist.Add(0);
                     drillpatern = "pattern_02";
-                    GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@" + "" + drillpatern + "" + "@lockbox_01@male@");
+                    GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@" + drillpatern + "@lockbox_01@male@");
                     c1.Add(0);
                     c1.Add(0);
                     c1.Add(0);
@@ -210,11 +210,11 @@ namespace GTA6Heist
                         }
                         objblips.Clear();
                         mai = 1;
-                        foreach (Prop Prop in proplist)
+                        foreach (Prop prop in proplist)
                         {
-                            if (propexist(Prop))
+                            if (propexist(prop))
                             {
-                                Prop.Delete();
+                                prop.Delete();
                             }
                         }
                         proplist.Clear();
@@ -229,14 +229,14 @@ namespace GTA6Heist
                     mai = -3;
                     playerexittrollycasht2 = Function.Call<int>(GTA.Native.Hash.CREATE_SYNCHRONIZED_SCENE, rootprop.Position.X, rootprop.Position.Y,
                                rootprop.Position.Z, 0.0f, 0.0f, rootprop.Rotation.Z, 2);
-                    Function.Call(GTA.Native.Hash.TASK_SYNCHRONIZED_SCENE, Game.Player.Character, playerexittrollycasht2, "anim_heist@hs3f@ig1_hack_keypad@male@" + "" + "", "action_var_02", 3f, -1.0f, 3341, 16, 1148846080, 0);
+                    Function.Call(GTA.Native.Hash.TASK_SYNCHRONIZED_SCENE, Game.Player.Character, playerexittrollycasht2, "anim_heist@hs3f@ig1_hack_keypad@male@", "action_var_02", 3f, -1.0f, 3341, 16, 1148846080, 0);
                     Function.Call((Hash)0x40FDEDB72F8293B2, Game.Player.Character);
                     playergrabcasht1 = Function.Call<int>(GTA.Native.Hash.CREATE_SYNCHRONIZED_SCENE, rootprop.Position.X, rootprop.Position.Y,
                                rootprop.Position.Z, 0.0f, 0.0f, rootprop.Rotation.Z, 2);
                     Function.Call(GTA.Native.Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, bagprop, playergrabcasht1,
-            "action_var_02" + "" + "_ch_prop_ch_usb_drive01x", "anim_heist@hs3f@ig1_hack_keypad@male@" + "" + "", 1.0f, -1.0f, 0, 1148846080);
+            "action_var_02_ch_prop_ch_usb_drive01x", "anim_heist@hs3f@ig1_hack_keypad@male@", 1.0f, -1.0f, 0, 1148846080);
                     Function.Call(GTA.Native.Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, lapt, playergrabcasht1,
-            "action_var_02" + "" + "_prop_phone_ing", "anim_heist@hs3f@ig1_hack_keypad@male@" + "" + "", 1.0f, -1.0f, 0, 1148846080);
+            "action_var_02_prop_phone_ing", "anim_heist@hs3f@ig1_hack_keypad@male@", 1.0f, -1.0f, 0, 1148846080);
                     break;
                 case -3:
                     if (Function.Call<float>(Hash.GET_SYNCHRONIZED_SCENE_PHASE, playerexittrollycasht2) > 0.99f)
@@ -266,13 +266,13 @@ namespace GTA6Heist
                                                     bdai = 100;
                                                     saindex = Function.Call<int>(GTA.Native.Hash.CREATE_SYNCHRONIZED_SCENE, rootprop.Position.X, rootprop.Position.Y,
                rootprop.Position.Z, 0.0f, 0.0f, rootprop.Rotation.Z, 2);
-                                                    Function.Call(GTA.Native.Hash.TASK_SYNCHRONIZED_SCENE, Game.Player.Character, saindex, "anim_heist@hs3f@ig1_hack_keypad@male@" + "" + "", "exit", 4f, -15f, 3341, 16, 1148846080, 0);
+                                                    Function.Call(GTA.Native.Hash.TASK_SYNCHRONIZED_SCENE, Game.Player.Character, saindex, "anim_heist@hs3f@ig1_hack_keypad@male@", "exit", 4f, -15f, 3341, 16, 1148846080, 0);
                                                     saindex2 = Function.Call<int>(GTA.Native.Hash.CREATE_SYNCHRONIZED_SCENE, rootprop.Position.X, rootprop.Position.Y,
                rootprop.Position.Z, 0.0f, 0.0f, rootprop.Rotation.Z, 2);
                                                     Function.Call(GTA.Native.Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, bagprop, saindex2,
-            "exit" + "" + "_ch_prop_ch_usb_drive01x", "anim_heist@hs3f@ig1_hack_keypad@male@" + "" + "", 1.0f, -1.0f, 0, 1148846080);
+            "exit_ch_prop_ch_usb_drive01x", "anim_heist@hs3f@ig1_hack_keypad@male@", 1.0f, -1.0f, 0, 1148846080);
                                                     Function.Call(GTA.Native.Hash.PLAY_SYNCHRONIZED_ENTITY_ANIM, lapt, saindex2,
-            "exit" + "" + "_prop_phone_ing", "anim_heist@hs3f@ig1_hack_keypad@male@" + "" + "", 1.0f, -1.0f, 0, 1148846080);
+            "exit_prop_phone_ing", "anim_heist@hs3f@ig1_hack_keypad@male@", 1.0f, -1.0f, 0, 1148846080);
                                                     mai = -5;
                                                 }
                                             }
@@ -850,8 +850,8 @@ namespace GTA6Heist
                                     if (Game.IsControlJustPressed(2, GTA.Control.Context))
                                     {
                                         Game.Player.Character.IsInvincible = true;
-                                        int loli = Function.Call<int>(GTA.Native.Hash.GET_RANDOM_INT_IN_RANGE, 0, 5);
-                                        switch (loli)
+                                        int swipevariant = Function.Call<int>(GTA.Native.Hash.GET_RANDOM_INT_IN_RANGE, 0, 5);
+                                        switch (swipevariant)
                                         {
                                             case 0:
                                                 swipeanim = "success_var01";
@@ -1090,8 +1090,8 @@ namespace GTA6Heist
                             {
                                 GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST\\HEIST_FLEECA_DRILL", false, -1);
                                 GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST\\HEIST_FLEECA_DRILL_2", false, -1);
-                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "dlc_heist3\\" + "" + "casino_heist_finale_general_01", 1);
-                                GTA.Native.Function.Call(GTA.Native.Hash.LOAD_STREAM, "DRILL_POWER_UP", "" + "casino_heist_finale_general_01");
+                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "dlc_heist3\\casino_heist_finale_general_01", 1);
+                                GTA.Native.Function.Call(GTA.Native.Hash.LOAD_STREAM, "DRILL_POWER_UP", "casino_heist_finale_general_01");
                                 GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST\\HEIST_FLEECA_DRILL", false, -1);
                                 GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST\\HEIST_FLEECA_DRILL", 1);
                                 GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST\\HEIST_FLEECA_DRILL", false, -1);
@@ -1101,17 +1101,17 @@ namespace GTA6Heist
                                 GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "anim_heist@hs3f@ig10_lockbox_drill@pattern_03@lockbox_03@male@");
                                 GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "casino_heist_finale_general_01", false, -1);
                                 GTA.Native.Function.Call(GTA.Native.Hash.LOAD_STREAM, "DLC_HEI4_CUT_GLASS_OVERHEAT_00", "dlchei4_generic_01");
-                                GTA.Native.Function.Call(GTA.Native.Hash.LOAD_STREAM, "DRILL_POWER_UP", "" + "casino_heist_finale_general_01");
-                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST4\\" + "" + "DLC_H4_anims_glass_cutter_Sounds", false, -1);
-                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST4\\" + "" + "DLCHEI4_GENERIC_01", false, -1);
-                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST4\\" + "" + "DLCHEI4_GENERIC_01", false, -1);
-                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "dlc_heist4\\" + "" + "dlchei4_generic_01", true);
+                                GTA.Native.Function.Call(GTA.Native.Hash.LOAD_STREAM, "DRILL_POWER_UP", "casino_heist_finale_general_01");
+                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST4\\DLC_H4_anims_glass_cutter_Sounds", false, -1);
+                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST4\\DLCHEI4_GENERIC_01", false, -1);
+                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST4\\DLCHEI4_GENERIC_01", false, -1);
+                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "dlc_heist4\\dlchei4_generic_01", true);
 
                                 GTA.Native.Function.Call(GTA.Native.Hash.LOAD_STREAM, "DLC_HEI4_CUT_GLASS_CUT_START_00", "dlchei4_generic_01");
-                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST4\\" + "" + "DLCHEI4_GENERIC_01", false, -1);
-                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST4\\" + "" + "DLCHEI4_GENERIC_01", true);
-                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST4\\" + "" + "DLCHEI4_GENERIC_01", false, -1);
-                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST4/" + "" + "DLCHEI4_GENERIC_01", true);
+                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST4\\DLCHEI4_GENERIC_01", false, -1);
+                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST4\\DLCHEI4_GENERIC_01", true);
+                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST4\\DLCHEI4_GENERIC_01", false, -1);
+                                GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_SCRIPT_AUDIO_BANK, "DLC_MPHEIST4/DLCHEI4_GENERIC_01", true);
                                 spawnproptolistrdr("ch_prop_ch_bay_elev_door", new Vector3(824.0272f, -2205.484f, -49.9984f), new Vector3(0f, 0f, -90f), true, true, proplist);
                                 spawnproptolistrdr("ch_prop_ch_bay_elev_door", new Vector3(824.0272f, -2205.484f, -49.9984f), new Vector3(0f, 0f, 90f), true, true, proplist);
                                 tped.Delete();
@@ -1636,12 +1636,12 @@ namespace GTA6Heist
                         eqbag(false);
                         GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "anim@heists@ornate_bank@grab_cash");
                         Script.Wait(10);
-                        Model mnopqrst = new Model("h4_p_h4_m_bag_var22_arm_s");
-                        mnopqrst.Request(10000);
-                        if (mnopqrst.IsValid && mnopqrst.IsInCdImage)
+                        Model bagmodel = new Model("h4_p_h4_m_bag_var22_arm_s");
+                        bagmodel.Request(10000);
+                        if (bagmodel.IsValid && bagmodel.IsInCdImage)
                         {
-                            while (!mnopqrst.IsLoaded) Script.Wait(50);
-                            bagprop = World.CreateProp(mnopqrst, Game.Player.Character.Position, false, false);
+                            while (!bagmodel.IsLoaded) Script.Wait(50);
+                            bagprop = World.CreateProp(bagmodel, Game.Player.Character.Position, false, false);
                             bagprop.HasCollision = false;
                             preloadcashtrollyp2 = Function.Call<int>(GTA.Native.Hash.CREATE_SYNCHRONIZED_SCENE, loottpos.X, loottpos.Y, loottpos.Z, 0.0f, 0.0f, vaultt1prop.Rotation.Z, 2);
                             Function.Call(GTA.Native.Hash.TASK_SYNCHRONIZED_SCENE, Game.Player.Character, preloadcashtrollyp2, "anim@heists@ornate_bank@grab_cash", "intro", 4f, -15.0f, 3341, 16, 1148846080, 0);
@@ -2146,12 +2146,12 @@ namespace GTA6Heist
                                 grabbers = "ch_prop_vault_dimaondbox_01a";
                             }
                             GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "anim@heists@ornate_bank@cash_trolley");
-                            Model mnopows = new Model("" + grabbers + "");
-                            mnopows.Request(10000);
-                            if (mnopows.IsValid && mnopows.IsInCdImage)
+                            Model grabmodel = new Model(grabbers);
+                            grabmodel.Request(10000);
+                            if (grabmodel.IsValid && grabmodel.IsInCdImage)
                             {
-                                while (!mnopows.IsLoaded) Script.Wait(50);
-                                trolleyhandcashprop = World.CreateProp(mnopows, Game.Player.Character.Position, Game.Player.Character.Rotation, false, false);
+                                while (!grabmodel.IsLoaded) Script.Wait(50);
+                                trolleyhandcashprop = World.CreateProp(grabmodel, Game.Player.Character.Position, Game.Player.Character.Rotation, false, false);
                                 trolleyhandcashprop.IsVisible = false;
                             }
                             lindexlist[lindexnumber] = Function.Call<int>(GTA.Native.Hash.CREATE_SYNCHRONIZED_SCENE, loottpos.X, loottpos.Y, loottpos.Z, 0.0f, 0.0f, vaultt1prop.Rotation.Z, 2);
@@ -2517,48 +2517,48 @@ namespace GTA6Heist
             switch (deleteswitch)
             {
                 case 0:
-                    Prop[] bub = World.GetNearbyProps(new Vector3(5298.512f, -5188.696f, 81.5187f), 1, new Model("des_vaultdoor001_start"));
-                    if (bub.Length != 0)
+                    Prop[] vaultdoors = World.GetNearbyProps(new Vector3(5298.512f, -5188.696f, 81.5187f), 1, new Model("des_vaultdoor001_start"));
+                    if (vaultdoors.Length != 0)
                     {
-                        for (int i = 0; i < bub.Length; i++)
+                        for (int i = 0; i < vaultdoors.Length; i++)
                         {
-                            if (bub[i].Model == new Model("des_vaultdoor001_start"))
+                            if (vaultdoors[i].Model == new Model("des_vaultdoor001_start"))
                             {
-                                Prop blab = bub[i];
-                                if (GTA.Native.Function.Call<bool>(GTA.Native.Hash.DOES_ENTITY_EXIST, blab))
+                                Prop vaultdoor = vaultdoors[i];
+                                if (GTA.Native.Function.Call<bool>(GTA.Native.Hash.DOES_ENTITY_EXIST, vaultdoor))
                                 {
-                                    blab.HasCollision = false;
-                                    blab.IsVisible = false;
+                                    vaultdoor.HasCollision = false;
+                                    vaultdoor.IsVisible = false;
                                 }
                             }
                         }
                     }
-                    Prop[] ded = World.GetNearbyProps(new Vector3(5316.6475f, -5205.736f, 83.6686f), 1, new Model("v_ilev_cd_door2"));
-                    if (ded.Length != 0)
+                    Prop[] doors = World.GetNearbyProps(new Vector3(5316.6475f, -5205.736f, 83.6686f), 1, new Model("v_ilev_cd_door2"));
+                    if (doors.Length != 0)
                     {
-                        for (int i = 0; i < ded.Length; i++)
+                        for (int i = 0; i < doors.Length; i++)
                         {
-                            if (ded[i].Model == new Model("v_ilev_cd_door2"))
+                            if (doors[i].Model == new Model("v_ilev_cd_door2"))
                             {
-                                Prop doi = ded[i];
-                                if (GTA.Native.Function.Call<bool>(GTA.Native.Hash.DOES_ENTITY_EXIST, doi))
+                                Prop door = doors[i];
+                                if (GTA.Native.Function.Call<bool>(GTA.Native.Hash.DOES_ENTITY_EXIST, door))
                                 {
-                                    doi.Delete();
+                                    door.Delete();
                                 }
                             }
                         }
                     }
-                    Prop[] dud = World.GetNearbyProps(new Vector3(5307.6987f, -5178.244f, 82.5187f), 1, new Model("v_corp_banktrolley"));
-                    if (dud.Length != 0)
+                    Prop[] trolleys = World.GetNearbyProps(new Vector3(5307.6987f, -5178.244f, 82.5187f), 1, new Model("v_corp_banktrolley"));
+                    if (trolleys.Length != 0)
                     {
-                        for (int i = 0; i < dud.Length; i++)
+                        for (int i = 0; i < trolleys.Length; i++)
                         {
-                            if (dud[i].Model == new Model("v_corp_banktrolley"))
+                            if (trolleys[i].Model == new Model("v_corp_banktrolley"))
                             {
-                                Prop duf = dud[i];
-                                if (GTA.Native.Function.Call<bool>(GTA.Native.Hash.DOES_ENTITY_EXIST, duf))
+                                Prop trolley = trolleys[i];
+                                if (GTA.Native.Function.Call<bool>(GTA.Native.Hash.DOES_ENTITY_EXIST, trolley))
                                 {
-                                    duf.Delete();
+                                    trolley.Delete();
                                 }
                             }
                         }
@@ -2619,12 +2619,12 @@ namespace GTA6Heist
                 case 30:
                     holdingloot = false;
                     eqbag(false);
-                    Model mnop2 = new Model("h4_p_h4_m_bag_var22_arm_s");
-                    mnop2.Request(10000);
-                    if (mnop2.IsValid && mnop2.IsInCdImage)
+                    Model bagmodel = new Model("h4_p_h4_m_bag_var22_arm_s");
+                    bagmodel.Request(10000);
+                    if (bagmodel.IsValid && bagmodel.IsInCdImage)
                     {
-                        while (!mnop2.IsLoaded) Script.Wait(50);
-                        bagprop = World.CreateProp(mnop2, Game.Player.Character.Position, false, false);
+                        while (!bagmodel.IsLoaded) Script.Wait(50);
+                        bagprop = World.CreateProp(bagmodel, Game.Player.Character.Position, false, false);
                         bagprop.HasCollision = false;
                         playerentercasht1 = Function.Call<int>(GTA.Native.Hash.CREATE_SYNCHRONIZED_SCENE, cashprop2.Position.X, cashprop2.Position.Y, cashprop2.Position.Z, 0.0f, 0.0f, cashprop2.Rotation.Z, 2);
                         Function.Call(GTA.Native.Hash.TASK_SYNCHRONIZED_SCENE, Game.Player.Character, playerentercasht1, cashorgoldanimtable21, "enter", 1f, -1.0f, 3341, 16, 1148846080, 0);
@@ -3089,12 +3089,12 @@ namespace GTA6Heist
             {
                 case 0:
                     GTA.Native.Function.Call(GTA.Native.Hash.REQUEST_ANIM_DICT, "anim@heists@ornate_bank@cash_trolley");
-                    Model moo = new Model("hei_prop_heist_cash_pile");
-                    moo.Request(10000);
-                    if (moo.IsValid && moo.IsInCdImage)
+                    Model cashmodel = new Model("hei_prop_heist_cash_pile");
+                    cashmodel.Request(10000);
+                    if (cashmodel.IsValid && cashmodel.IsInCdImage)
                     {
-                        while (!moo.IsLoaded) Script.Wait(50);
-                        handcashprop = World.CreateProp(moo, Game.Player.Character.Position, Game.Player.Character.Rotation, false, false);
+                        while (!cashmodel.IsLoaded) Script.Wait(50);
+                        handcashprop = World.CreateProp(cashmodel, Game.Player.Character.Position, Game.Player.Character.Rotation, false, false);
                         handcashprop.IsVisible = false;
                     }
                     cashanimt1int = Function.Call<int>(GTA.Native.Hash.CREATE_SYNCHRONIZED_SCENE, cashprop2.Position.X, cashprop2.Position.Y, cashprop2.Position.Z, 0.0f, 0.0f, cashprop2.Rotation.Z, 2);

@@ -81,7 +81,7 @@ namespace GTA6Heist
 			{
 				if (propexist(peds))
 				{
-					if ((WeaponHash)peds.Weapons.Current.Hash == WeaponHash.Unarmed)
+					if (peds.Weapons.Current.Hash == WeaponHash.Unarmed)
 					{
 						peds.Weapons.Select(WeaponHash.Pistol);
 					}
