@@ -4,7 +4,7 @@ using GTA.Math;
 using GTA.Native;
 using Xunit;
 
-// One short test a job of the mod (shared/JOBS.md), played through the stand-in as the example host does.
+// One short test for each thing the mod does, played through the stand-in as the example host does.
 public class JobTests
 {
     [Fact]

@@ -91,7 +91,7 @@ public class Play
         }
     }
 
-    // Investor's ID (job 3): kill the investor by his car and search him.
+    // Investor's ID: kill the investor by his car and search him.
     public void TakeInvestorId()
     {
         Goto(-946.52f, -174.81f, 41.88f);
@@ -101,21 +101,21 @@ public class Play
         Tick(2);
     }
 
-    // The heist from the main door (job 4).
+    // The heist from the main door.
     public void StartByMainDoor()
     {
         ContextAt(MainDoor);
         Tick(5);
     }
 
-    // Loot the ground floor's coke (job 10), standing a metre from the stack, grabbing at the slow pace.
+    // Loot the ground floor's coke, standing a metre from the stack, grabbing at the slow pace.
     public void LootGroundCoke()
     {
         ContextAt(-1048.703f, -237.8428f, 37.9268f);
         Tick(800);
     }
 
-    // The disguise (job 6) up to Zelnick's meeting: show the ID, follow him, sit, leave the table once it offers.
+    // The disguise up to Zelnick's meeting: show the ID, follow him, sit, leave the table once it offers.
     public void MeetZelnick()
     {
         ContextAt(-1082.84f, -248.39f, 37.76f);
@@ -125,7 +125,7 @@ public class Play
         Press(GTA.Control.Context);
     }
 
-    // Loud entry (job 8): plant the bomb, move away, set it off.
+    // Loud entry: plant the bomb, move away, set it off.
     public void BlowSecureDoor()
     {
         Goto(SecondFloor);
@@ -136,7 +136,7 @@ public class Play
         Tick(5);
     }
 
-    // Down the elevator shaft (job 11): the rappel starts the first cutscene.
+    // Down the elevator shaft: the rappel starts the first cutscene.
     public void Rappel()
     {
         Goto(Elevator);
@@ -164,7 +164,7 @@ public class Play
         Tick(300);
     }
 
-    // Back up the elevator and away to a buyer (job 12).
+    // Back up the elevator and away to a buyer.
     public void Deliver()
     {
         ContextAt(824.77f, -2204.28f, -49.0f);
