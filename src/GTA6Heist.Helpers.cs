@@ -300,11 +300,11 @@ namespace GTA6Heist
                     p.Delete();
                 }
             }
-            foreach (Prop proop in proplist)
+            foreach (Prop prop in proplist)
             {
-                if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, proop))
+                if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, prop))
                 {
-                    proop.Delete();
+                    prop.Delete();
                 }
             }
             foreach (Blip b in objblips)
@@ -453,19 +453,19 @@ namespace GTA6Heist
                     b.Remove();
                 }
             }
-            foreach (Prop proop in proplist)
+            foreach (Prop prop in proplist)
             {
-                if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, proop))
+                if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, prop))
                 {
-                    proop.Delete();
+                    prop.Delete();
                 }
             }
             proplist.Clear();
-            foreach (Prop proop in proplist2)
+            foreach (Prop prop in proplist2)
             {
-                if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, proop))
+                if (Function.Call<bool>(Hash.DOES_ENTITY_EXIST, prop))
                 {
-                    proop.Delete();
+                    prop.Delete();
                 }
             }
             foreach (Vehicle vehl in vehlist)

@@ -67,25 +67,25 @@ namespace GTA6Heist
 			}
 			iint = Game.GameTime + 30000;
 			Game.Player.WantedLevel = 5;
-			foreach (Ped peds in hostagepeds)
+			foreach (Ped ped in hostagepeds)
 			{
-				if (propexist(peds))
+				if (propexist(ped))
 				{
-					peds.Task.Cower(-1);
+					ped.Task.Cower(-1);
 				}
 			}
 
 
 
-			foreach (Ped peds in coppeds)
+			foreach (Ped ped in coppeds)
 			{
-				if (propexist(peds))
+				if (propexist(ped))
 				{
-					if (peds.Weapons.Current.Hash == WeaponHash.Unarmed)
+					if (ped.Weapons.Current.Hash == WeaponHash.Unarmed)
 					{
-						peds.Weapons.Select(WeaponHash.Pistol);
+						ped.Weapons.Select(WeaponHash.Pistol);
 					}
-					peds.Task.FightAgainst(Game.Player.Character);
+					ped.Task.FightAgainst(Game.Player.Character);
 				}
 			}
 		}
