@@ -481,7 +481,7 @@ namespace GTA6Heist
         int returntrollint = 0;
         Prop pedloottrollyprop;
         Prop bagprop2;
-        Prop handcashpropasd2;
+        Prop trolleyhandcashprop2;
         string vaultcontstring22;
         string grabbers2;
         int pedtrollyindexc;
